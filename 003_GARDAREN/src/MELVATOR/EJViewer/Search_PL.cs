@@ -1,0 +1,310 @@
+namespace GARDAREN.MELVATOR.EJViewer
+{
+  using System;
+  using System.Collections.Generic;
+  using System.IO;
+  using System.Text;
+  using System.Text.RegularExpressions;
+
+  /// <summary>
+  /// Polish journal search: each method reads the whole file line by line and returns one string
+  /// pair (date, padded number) per match.
+  /// </summary>
+  internal class Search_PL : Search
+  {
+    public override List<string[]> ByReceiptNum(EjFileName ejFileName, int number1, int number2, bool isZReport)
+    {
+      const RegexOptions regexOptions = RegexOptions.CultureInvariant;
+
+      string[] ok = null;
+      List<string[]> lsok = new List<string[]>();
+      // Group 1 of the pattern holds the date and group 2 the receipt or report number.
+      Regex reg = new Regex(isZReport ? Configuration.SearchRegExZReportPattern : Configuration.SearchRegExReceiptPattern, regexOptions);
+      Match m;
+
+      var lines = File.ReadAllLines(ejFileName.Name, Configuration.Encoding);
+
+      foreach (var line in lines)
+      {
+        m = reg.Match(line);
+        if (m.Success)
+        {
+          int receipt;
+          // An unparsable number leaves receipt at 0, which only matches when the range includes
+          // 0.
+          int.TryParse(m.Groups[2].ToString(), out receipt);
+          if (receipt >= number1 && receipt <= number2)
+          {
+            ok = ForList(m.Groups[1].ToString(), receipt, isZReport);
+
+            // A Z report is taken as soon as its number line matches; a receipt waits until its
+            // "PARAGON FISKALNY" line confirms it.
+            if (isZReport)
+            {
+              if (!Search.Text.Contains(line))
+              {
+                Search.Text.Add(line);
+              }
+
+              lsok.Add(ok);
+              ok = null;
+            }
+          }
+        }
+        else if (!isZReport && ok != null && new Regex("[^A-Z]").Replace(line, String.Empty) == "PARAGONFISKALNY")
+        {
+          if (!Search.Text.Contains(Configuration.ReceiptPattern + ok[1]))
+          {
+            Search.Text.Add(Configuration.ReceiptPattern + ok[1]);
+          }
+
+          lsok.Add(ok);
+          ok = null;
+        }
+        else if (isZReport && ok == null && line.Contains("RAPORT FISKALNY DOBOWY"))
+        {
+            ok = new string[0];
+        }
+      }
+
+      return lsok;
+    }
+
+    public override List<string[]> ByTax(EjFileName ejFileName, string tax)
+    {
+      string[] ok = null;
+      bool b = false;
+      List<string[]> lsok = new List<string[]>();
+      Regex reg = new Regex(Configuration.SearchRegExReceiptPattern, RegexOptions.CultureInvariant);
+      Match m;
+
+      var lines = File.ReadAllLines(ejFileName.Name, Configuration.Encoding);
+
+      foreach (var line in lines)
+      {
+        m = reg.Match(line);
+        if (m.Success)
+        {
+          int receipt;
+          int.TryParse(m.Groups[2].ToString(), out receipt);
+          // Unlike ByReceiptNum, there is no range here: every receipt with a positive number
+          // starts a candidate.
+          if (receipt > 0)
+          {
+            ok = ForList(m.Groups[1].ToString(), receipt);
+            // The flag resets for each new receipt, so tax lines are only checked after that
+            // receipt's "PARAGON FISKALNY" header.
+            b = false;
+          }
+        }
+        else if (ok != null && new Regex("[^A-Z]").Replace(line, String.Empty) == "PARAGONFISKALNY")
+        {
+          b = true;
+        }
+        else if (ok != null)
+        {
+          if (b)
+          {
+            if (line.StartsWith("SP.OP. " + tax))
+            {
+              // Search.Text is replaced, not appended, so it holds only the last tax label found.
+              Search.Text = new List<string> { "SP.OP. " + tax };
+              b = false;
+              lsok.Add(ok);
+              // Clearing ok ends the receipt, so each receipt is added at most once even if both
+              // tax lines match.
+              ok = null;
+            }
+            else if (line.StartsWith("SP.ZW. " + tax))
+            {
+              Search.Text = new List<string> { "SP.ZW. " + tax };
+              b = false;
+              lsok.Add(ok);
+              ok = null;
+            }
+          }
+        }
+      }
+
+      return lsok;
+    }
+
+    public override List<string[]> ByPLU(EjFileName ejFileName, string plu)
+    {
+      string[] ok = null;
+      bool b = false;
+      List<string[]> lsok = new List<string[]>();
+      Regex reg = new Regex(Configuration.SearchRegExReceiptPattern, RegexOptions.CultureInvariant);
+      // An item line has its name in group 1, before a " quantity x price" part such as "MLEKO 1 x
+      // 2.50".
+      Regex reg1 = new Regex(@"(.*) \d x \d\.\d");
+      Match m;
+
+      var lines = File.ReadAllLines(ejFileName.Name, Configuration.Encoding);
+
+      foreach (var line in lines)
+      {
+        m = reg.Match(line);
+        if (m.Success)
+        {
+          int receipt;
+          int.TryParse(m.Groups[2].ToString(), out receipt);
+          if (receipt > 0)
+          {
+            ok = ForList(m.Groups[1].ToString(), receipt);
+            b = false;
+          }
+        }
+        else if (ok != null && new Regex("[^A-Z]").Replace(line, String.Empty) == "PARAGONFISKALNY")
+        {
+          b = true;
+        }
+        else if (ok != null)
+        {
+          if (b)
+          {
+            var m1 = reg1.Match(line);
+            if (m1.Success)
+            {
+              if (m1.Groups[1].Value.Contains(plu))
+              {
+                if (!Search.Text.Contains(line))
+                {
+                  Search.Text.Add(line);
+                }
+
+                // ok stays set after a match, so later item lines of the same receipt can match
+                // again; this check keeps one entry per receipt.
+                if (!lsok.Contains(ok))
+                {
+                  lsok.Add(ok);
+                }
+              }
+            }
+          }
+        }
+      }
+
+      return lsok;
+    }
+
+    public override bool CheckDateTime(EjFileName ejFileName, DateTime dateTime1, DateTime dateTime2)
+    {
+      try
+      {
+        // Only the dates are compared first, so any file dated inside the range is opened and its
+        // lines checked by time.
+        if (ejFileName.Date >= dateTime1.Date && ejFileName.Date <= dateTime2.Date)
+        {
+          DateTime dTm = new DateTime();
+
+          Regex reg = new Regex(Configuration.SearchRegExReceiptPattern);
+          Match m;
+
+          var lines = File.ReadAllLines(ejFileName.Name, Configuration.Encoding);
+
+          foreach (var line in lines)
+          {
+            m = reg.Match(line);
+            if (m.Groups.Count > 1)
+            {
+              // dTm is still default (year 1) until the first receipt date is parsed; after that,
+              // lines are parsed as times.
+              if (dTm.Year < 2000)
+              {
+                dTm = DateTime.ParseExact(m.Groups[1].ToString(), Configuration.DatePattern, null);
+                // AddDays(1) lets a date at midnight still match a dateTime1 later on that same
+                // day.
+                if ((dTm.AddDays(1) >= dateTime1) && (dTm <= dateTime2))
+                {
+                  // Once the date falls in range, the pattern switches to the time pattern for the
+                  // remaining lines.
+                  reg = new Regex(Configuration.SearchRegExDatePattern);
+                }
+              }
+              else
+              {
+                dTm = DateTime.ParseExact(m.Groups[1].ToString(), Configuration.TimePattern, null);
+                if ((dTm >= dateTime1) && (dTm <= dateTime2))
+                {
+                  return true;
+                }
+              }
+            }
+          }
+        }
+      }
+      catch
+      {
+      }
+
+      return false;
+    }
+
+    public override List<string[]> GetAllList(EjFileName ejFileName, bool isZReport)
+    {
+      string[] ok = null;
+      List<string[]> lsok = new List<string[]>();
+      Regex reg = new Regex(isZReport ? Configuration.SearchRegExZReportPattern : Configuration.SearchRegExReceiptPattern, RegexOptions.CultureInvariant);
+      Match m;
+
+      var lines = File.ReadAllLines(ejFileName.Name, Configuration.Encoding);
+
+      foreach (var line in lines)
+      {
+        m = reg.Match(line);
+        if (m.Success)
+        {
+          int receipt;
+          int.TryParse(m.Groups[2].ToString(), out receipt);
+          if (receipt > 0)
+          {
+            ok = ForList(m.Groups[1].ToString(), receipt, isZReport);
+            if (isZReport)
+            {
+              if (!Search.Text.Contains(line))
+              {
+                Search.Text.Add(line);
+              }
+
+              lsok.Add(ok);
+              ok = null;
+            }
+          }
+        }
+        else if (!isZReport && ok != null && new Regex("[^A-Z]").Replace(line, String.Empty) == "PARAGONFISKALNY")
+        {
+          if (!Search.Text.Contains(Configuration.ReceiptPattern + ok[1]))
+          {
+            Search.Text.Add(Configuration.ReceiptPattern + ok[1]);
+          }
+          
+          lsok.Add(ok);
+          ok = null;
+        }
+        else if (isZReport && ok == null && line.Contains("RAPORT FISKALNY DOBOWY"))
+        {
+            ok = new String[0];
+        }
+      }
+
+      return lsok;
+    }
+
+    private static string[] ForList(string date, int receipt)
+    {
+      return ForList(date, receipt, false);
+    }
+
+    private static string[] ForList(string date, int receipt, bool isZReport)
+    {
+      string[] s = new string[2];
+      const string Empty = "";
+      s[0] = date;
+      // Builds a format like "{0}{1:D6}" from the configured length, so receipt 42 becomes
+      // "000042"; Polish Z reports get a leading space.
+      s[1] = String.Format(String.Format("{{0}}{{1:D{0}}}", isZReport ? Configuration.ZReportNumberLength : Configuration.ReceiptNumberLength), Configuration.isPoland && isZReport != false ? " " : Empty, receipt);
+      return s;
+    }
+  }
+}
