@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Reflection.Emit;
 using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;

@@ -57,7 +57,8 @@ public class ListViewColumnSorter : IComparer
         // indexer throws.
         listviewY = (ListViewItem)y;
         //型変換されたListViewItem型のオブジェクトのソートしたい列の文字列を比較
-        compareResult = ObjectCompare.Compare(listviewX.SubItems[ColumnToSort].Text, listviewY.SubItems[ColumnToSort].Text);
+        compareResult = SortByTagObject ? ObjectCompare.Compare(listviewX.Tag, listviewY.Tag)
+            : ObjectCompare.Compare(listviewX.SubItems[ColumnToSort].Text, listviewY.SubItems[ColumnToSort].Text);
         //ソートの方向にあった値を返す
         if (OrderOfSort == SortOrder.Ascending)
         {
@@ -92,6 +93,11 @@ public class ListViewColumnSorter : IComparer
             return ColumnToSort;
         }
     }
+
+    /// <summary>
+    /// Compares the items' Tags (such as file names) instead of a column's text.
+    /// </summary>
+    public bool SortByTagObject { get; set; }
 
     /// <summary>
     /// ソートする方向を設定

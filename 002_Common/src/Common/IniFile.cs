@@ -38,6 +38,16 @@ namespace Common
 		}
 
 		/// <summary>
+		/// Loads the file at once when it exists; a missing file reads as empty.
+		/// </summary>
+		public IniFile(string filePath, bool clearContent)
+		{
+			this.filePath = filePath;
+			if (File.Exists(filePath))
+				Load(clearContent);
+		}
+
+		/// <summary>
 		/// Parses text that is already in memory. No path is set, so this instance is meant for
 		/// reading only.
 		/// </summary>
@@ -124,6 +134,15 @@ namespace Common
 		public string GetValue(string section, string keyName, string defaultValue)
 		{
 			return GetValue(section, keyName) ?? defaultValue;
+		}
+
+		/// <summary>
+		/// Like GetValue with a default, but a missing section also gives the default, and a null
+		/// default gives an empty string.
+		/// </summary>
+		public string ReadString(string section, string keyName, string defaultValue)
+		{
+			return (SectionExists(section) ? GetValue(section, keyName, defaultValue) : defaultValue) ?? "";
 		}
 
 		public int? GetValueAsInt(string section, string keyName)

@@ -9,6 +9,12 @@ namespace Common
         Info,
         Warn,
         Error,
-        RawData
+        RawData,
+
+        /// <summary>
+        /// Former name of RawData.
+        /// </summary>
+        [System.Obsolete("Use RawData")]
+        Naked = RawData
     }
 }

@@ -26,6 +26,11 @@ namespace GARDAREN.MELVATOR.EJViewer
 		/// ECR country
 		/// </summary>
 		public static String Country;
+
+		/// <summary>
+		/// User interface culture, also given to worker threads
+		/// </summary>
+		internal static CultureInfo Culture;
 		
 		/// <summary>
 		/// Working type
@@ -57,8 +62,8 @@ namespace GARDAREN.MELVATOR.EJViewer
 			IniFile iniFile = new IniFile(IniFileName, false);
 			LocalDirectory = iniFile.ReadString("EJViewer", "LocalDirectory", Properties.Settings.Default.LocalDirectory);
 			EcrDirectory = iniFile.ReadString("EJViewer", "EcrDirectory", EcrDirectory);
-			// Country is null on the first read, so a missing ini key with a null default would
-			// make ToUpper throw. Upper-casing is needed because SetCountryDefine compares against
+			// Country is null on the first read; ReadString then gives an empty string, the
+			// default country. Upper-casing is needed because SetCountryDefine compares against
 			// upper-case names.
 			Country = iniFile.ReadString("EJViewer", "Country", Country).ToUpper();
 			string language = iniFile.ReadString("EJViewer", "Language", "");
@@ -73,7 +78,7 @@ namespace GARDAREN.MELVATOR.EJViewer
 
 			// Only the UI culture changes; CurrentCulture, and with it number and date formatting,
 			// is left as it is.
-			Thread.CurrentThread.CurrentUICulture = culture;
+			Thread.CurrentThread.CurrentUICulture = Culture = culture;
 		}
 
 		/// <summary>

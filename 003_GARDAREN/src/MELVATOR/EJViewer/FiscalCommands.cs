@@ -92,7 +92,7 @@ namespace GARDAREN.MELVATOR.EJViewer
 			}
 		}
 
-		private static void ReadFile(string ecrFilePath, string localFilePath)
+		internal static void ReadFile(string ecrFilePath, string localFilePath)
 		{
 			string tempFile = System.IO.Path.GetTempFileName();
 
@@ -120,7 +120,21 @@ namespace GARDAREN.MELVATOR.EJViewer
 			}
 		}
 
-		public static bool IsEcrReady(bool silent)
+		/// <summary>
+		/// Prints a fiscal report, such as the verification report 16 with its result, between
+		/// entering and exiting fiscal mode.
+		/// </summary>
+		public static void PrintReport(int command, int receiptNumber, int result, string fisRegId, string fisSerId)
+		{
+			ExecuteFiscal(new DataObject[]
+			{
+				new FiscalCommandEntry { Command = FiscalCommand.EnterFiscalMode },
+				new FiscalReport { Command = command, ReceiptNumber = receiptNumber, Result = result, FisRegId = fisRegId, FisSerId = fisSerId },
+				new FiscalCommandEntry { Command = FiscalCommand.ExitFiscalMode }
+			});
+		}
+
+		public static bool IsEcrReady(bool silent = false)
 		{
 			// read fiscal status
 			FiscalStatus status = ReadFiscalStatus();

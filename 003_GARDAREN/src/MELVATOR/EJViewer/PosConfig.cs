@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
+using Common;
 
 namespace GARDAREN.MELVATOR.EJViewer
 {

@@ -157,7 +157,7 @@ namespace GARDAREN.MELVATOR.EJViewer
             Application.Run(sel);
             // With no source chosen, the process ends here with code 1 and the main form is never
             // shown.
-            if (Configuration.Type == TransactionSource.None)
+            if (Configuration.Type == WorkingType.Unknown)
             {
                 Logger.Default.Error("Unknown source location: Exit");
                 Environment.Exit(1);

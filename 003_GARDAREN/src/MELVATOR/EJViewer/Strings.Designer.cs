@@ -238,5 +238,64 @@ namespace GARDAREN.MELVATOR.EJViewer {
                 return ResourceManager.GetString("Verification_Positive", resourceCulture);
             }
         }
+            public static string StatusSearchingWithCount {
+            get {
+                return ResourceManager.GetString("StatusSearchingWithCount", resourceCulture);
+            }
+        }
+
+        public static string StatusSearchingAborted {
+            get {
+                return ResourceManager.GetString("StatusSearchingAborted", resourceCulture);
+            }
+        }
+
+        public static string Keyboard_ReturnToPos {
+            get {
+                return ResourceManager.GetString("Keyboard_ReturnToPos", resourceCulture);
+            }
+        }
+
+        public static string CurrentDay {
+            get {
+                return ResourceManager.GetString("CurrentDay", resourceCulture);
+            }
+        }
+
+        public static string ButtonOneDayToday {
+            get {
+                return ResourceManager.GetString("ButtonOneDayToday", resourceCulture);
+            }
+        }
+
+        public static string ButtonOneDayYesterday {
+            get {
+                return ResourceManager.GetString("ButtonOneDayYesterday", resourceCulture);
+            }
+        }
+
+        public static string ButtonOneDayDateFormat {
+            get {
+                return ResourceManager.GetString("ButtonOneDayDateFormat", resourceCulture);
+            }
+        }
+
+        public static string Open {
+            get {
+                return ResourceManager.GetString("Open", resourceCulture);
+            }
+        }
+
+        public static string Closed {
+            get {
+                return ResourceManager.GetString("Closed", resourceCulture);
+            }
+        }
+
+        public static string PL_SummaryReportHeader {
+            get {
+                return ResourceManager.GetString("PL_SummaryReportHeader", resourceCulture);
+            }
+        }
     }
 }

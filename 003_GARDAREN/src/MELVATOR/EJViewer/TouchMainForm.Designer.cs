@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace GARDAREN.MELVATOR.EJViewer
 {
-    partial class TouchMainForm
+    partial class MainForm
     {
         /// <summary> 
         /// Освободить все используемые ресурсы.
@@ -30,7 +30,7 @@ namespace GARDAREN.MELVATOR.EJViewer
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TouchMainForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.listViewFiles = new System.Windows.Forms.ListView();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();

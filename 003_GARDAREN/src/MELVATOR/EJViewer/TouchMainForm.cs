@@ -11,10 +11,12 @@ using System.Windows.Forms;
 
 namespace GARDAREN.MELVATOR.EJViewer
 {
+    using Common = global::Common;
+
     /// <summary>
     /// Main form of Electronic journal reader.
     /// </summary>
-    public partial class TouchMainForm : Form
+    public partial class MainForm : Form
     {
         #region Win32 safe calls
 
@@ -219,7 +221,7 @@ namespace GARDAREN.MELVATOR.EJViewer
         /// <summary>
         /// Constructor.
         /// </summary>
-        public TouchMainForm()
+        public MainForm()
         {
             InitializeComponent();
         }
@@ -228,16 +230,29 @@ namespace GARDAREN.MELVATOR.EJViewer
         /// Constructor.
         /// </summary>
         /// <param name="path">EJViewer app directory.</param>
-        public TouchMainForm(string path)
+        public MainForm(string path)
             : this()
         {
             Configuration.LocalDirectory = Path.Combine(path, Configuration.LocalDirectory);
         }
 
-        public TouchMainForm(bool posEj)
+        public MainForm(bool posEj)
             : this()
         {
             this.posEj = posEj;
+        }
+
+        public delegate void ShowWaitMsgEventHandler(bool disable, string message, bool canCancel);
+
+        public delegate void HideWaitMsgEventHandler();
+
+        /// <summary>
+        /// Shows or hides the on-screen keyboard.
+        /// </summary>
+        public bool VirtualKeyboard
+        {
+            get { return keyboardControl.Visible; }
+            set { keyboardControl.Visible = value; }
         }
 
         /// <summary>
@@ -250,7 +265,7 @@ namespace GARDAREN.MELVATOR.EJViewer
             this.Text += " v" + Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
             try
             {
-                Configuration.InitializeViewer(posEj);
+                Configuration.InitializeViewer();
                 this.richTextBox.Clear();
                 // The saved size is used only within the same 8 to 32 range that the font buttons
                 // enforce; otherwise decay (10) is reused as the default size.
@@ -272,7 +287,7 @@ namespace GARDAREN.MELVATOR.EJViewer
 
                 this.keyboardControl.CurrentControl = this.textBoxSearchText;
                 this.keyboardControl.ReturnToPosMsg = Strings.Keyboard_ReturnToPos;
-                this.keyboardControl.KeyboardExtra = (Configuration.Country == "LITHUANIA") ? Keyboard.KeyboardExtraLayout.LithuaniaExtraSymbols : Keyboard.KeyboardExtraLayout.None;
+                this.keyboardControl.KeyboardExtra = (Configuration.Country == "LITHUANIA") ? Keyboard.KeyboardExtraLayout.LT : Keyboard.KeyboardExtraLayout.LV;
 
                 this.listViewFiles.Columns.Clear();
                 this.listViewFiles.Columns.AddRange(new ColumnHeader[] { this.columnHeader1 });
@@ -368,7 +383,7 @@ namespace GARDAREN.MELVATOR.EJViewer
                             throw new Exception("Dates should be selected");
                     }
 
-                    var search = new Search();
+                    var search = Configuration.isPoland ? new Search_PL() : new Search();
                     Search.Type = parameters.Type;
                     Search.Text = new List<string>();
                     Search.Options = RichTextBoxFinds.None;
@@ -415,13 +430,13 @@ namespace GARDAREN.MELVATOR.EJViewer
                                 // Finished journal files are filtered by the dates taken from
                                 // their names; the current day's file is kept only when the
                                 // selected range contains the present moment.
-                                if (useDate && !search.CheckDateTime(fileInfo, fromDate ?? DateTime.Today, tillDate ?? DateTime.Today, true))
+                                if (useDate && !search.CheckDateTime(fileInfo, fromDate ?? DateTime.Today, tillDate ?? DateTime.Today))
                                     continue;
                             }
 
                             Common.Logger.Default.Debug("FillListView: Parse EJ data file: {0}", fullFile);
 
-                            List<object[]> objects;
+                            List<string[]> objects;
                             // Do search
                             switch (parameters.Type)
                             {
@@ -510,7 +525,7 @@ namespace GARDAREN.MELVATOR.EJViewer
         /// <summary>
         /// Add file list item.
         /// </summary>
-        private void ListView_Add(ListView listView, String file, List<object[]> list)
+        private void ListView_Add(ListView listView, String file, List<string[]> list)
         {
             if (this.InvokeRequired)
             {
@@ -519,7 +534,7 @@ namespace GARDAREN.MELVATOR.EJViewer
             }
             else
             {
-                foreach (object[] row in list)
+                foreach (string[] row in list)
                 {
                     string strDisp = row[0].ToString();
                     try

@@ -189,7 +189,7 @@ namespace GARDAREN.MELVATOR.EJViewer
             Text += " v" + Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
             try
             {
-                Configuration.InitializeViewer(posEj); // Reinit due of broken localization
+                Configuration.InitializeViewer(); // Reinit due of broken localization
 
                 richTextBox.Clear();
                 richTextBox.Font = new Font(richTextBox.Font.FontFamily, (Settings.Default.Touch_ReceiptFontSize >= 8 && Settings.Default.Touch_ReceiptFontSize <= 32 ? Settings.Default.Touch_ReceiptFontSize : 10));
@@ -204,7 +204,7 @@ namespace GARDAREN.MELVATOR.EJViewer
 
                 keyboardControl.CurrentControl = textBoxSearchText;
                 keyboardControl.ReturnToPosMsg = Strings.Keyboard_ReturnToPos;
-                keyboardControl.KeyboardExtra = Configuration.Country == "LITHUANIA" ? KeyboardExtraLayout.Lithuania : KeyboardExtraLayout.Default;
+                keyboardControl.KeyboardExtra = Configuration.Country == "LITHUANIA" ? KeyboardExtraLayout.LT : KeyboardExtraLayout.LV;
 
                 // create columns
                 listViewFiles.Columns.Clear();
@@ -291,7 +291,7 @@ namespace GARDAREN.MELVATOR.EJViewer
                         if (!fromDate.HasValue || !tillDate.HasValue) throw new Exception("Dates should be selected");
                     }
 
-                    Search search = new Search();
+                    Search search = Configuration.isPoland ? new Search_PL() : new Search();
                     Search.Type = parameters.Type;
                     Search.Text = new List<string>();
                     Search.Options = new RichTextBoxFinds();
@@ -339,12 +339,12 @@ namespace GARDAREN.MELVATOR.EJViewer
                             else if (useDate)
                             {
                                 if (!search.CheckDateTime(fileName, this.fromDate ?? DateTime.Today, 
-                                    this.tillDate ?? DateTime.Today, true))
+                                    this.tillDate ?? DateTime.Today))
                                     continue;
                             }
 
                             Logger.Default.Debug("FillListView: Parse EJ data file: {0}", file);
-                            List<object[]> list;
+                            List<string[]> list;
                             switch (parameters.Type)
                             {
                                 case SearchType.Number:
@@ -429,7 +429,7 @@ namespace GARDAREN.MELVATOR.EJViewer
         }
 
         // adds to list [dd.mm.yyyy (Z #No)]
-        private void ListView_Add(ListView listView, string file, List<object[]> list)
+        private void ListView_Add(ListView listView, string file, List<string[]> list)
         {
             if (this.InvokeRequired)
             {
@@ -438,7 +438,7 @@ namespace GARDAREN.MELVATOR.EJViewer
                 return;
             }
 
-            foreach (object[] obj in list)
+            foreach (string[] obj in list)
             {
                 // Expected name layout is "yyyy_mm_dd..._Z<n>_...": year at 0-3, month at 5-6, day
                 // at 8-9, and the Z number ends at the next underscore. For example

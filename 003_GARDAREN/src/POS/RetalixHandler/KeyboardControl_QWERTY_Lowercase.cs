@@ -4,6 +4,7 @@ namespace GARDAREN.POS.RetalixHandler
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using GARDAREN.MELVATOR.EJViewer.Keyboard;
 
     /// <summary>
     /// Fixed 1024x300 keyboard panel (minimum and maximum size are equal) that never edits text
@@ -1073,6 +1074,34 @@ namespace GARDAREN.POS.RetalixHandler
             set
             {
                 this.buttonCommandCloseCurrentPage.Visible = value;
+            }
+        }
+
+        [Browsable(true), DefaultValue(true)]
+        public bool NewLineButtonVisible
+        {
+            get
+            {
+                return this.buttonCommandNewLine.Visible;
+            }
+            set
+            {
+                this.buttonCommandNewLine.Visible = value;
+            }
+        }
+
+        /// <summary>
+        /// Text shown on the return-to-POS button.
+        /// </summary>
+        public string ReturnToPosMsg
+        {
+            get
+            {
+                return this.buttonCommandReturnToPos.Text;
+            }
+            set
+            {
+                this.buttonCommandReturnToPos.Text = value;
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 namespace GARDAREN.MELVATOR.EJViewer.Keyboard
@@ -24,6 +25,31 @@ namespace GARDAREN.MELVATOR.EJViewer.Keyboard
 
         public event EventHandler Returning;
 
+        /// <summary>
+        /// Every page gets the same value, so the setting survives switching pages.
+        /// </summary>
+        [Browsable(true), DefaultValue(true)]
+        public bool CloseCurrentPageButtonVisible
+        {
+            get { return ((IKeyboardControl)this.Controls[0]).CloseCurrentPageButtonVisible; }
+            set { foreach (IKeyboardControl page in this.Controls) page.CloseCurrentPageButtonVisible = value; }
+        }
+
+        [Browsable(true), DefaultValue(true)]
+        public bool NewLineButtonVisible
+        {
+            get { return ((IKeyboardControl)this.Controls[0]).NewLineButtonVisible; }
+            set { foreach (IKeyboardControl page in this.Controls) page.NewLineButtonVisible = value; }
+        }
+
+        public string ReturnToPosMsg
+        {
+            get { return ((IKeyboardControl)this.Controls[0]).ReturnToPosMsg; }
+            set { foreach (IKeyboardControl page in this.Controls) page.ReturnToPosMsg = value; }
+        }
+
+        public KeyboardExtraLayout KeyboardExtra { get; set; }
+
         public KeyboardControl()
         {
             this.InitializeComponent();
@@ -40,7 +66,7 @@ namespace GARDAREN.MELVATOR.EJViewer.Keyboard
 		}
 
         #region TouchScreenForm events handler
-        private void keyboardControl_PrintableCharacterButtonPressed(object sender, GARDAREN.POS.RetalixHandler.PrintableCharacterButtonPressedEventArgs args)
+        private void keyboardControl_PrintableCharacterButtonPressed(object sender, PrintableCharacterButtonPressedEventArgs args)
         {
             // the character with the corresponding ASCII code is typed 
             // into the currently focused control

@@ -1,0 +1,7 @@
+namespace EcrDriverConfig
+{
+    /// <summary>
+    /// Raised by DriverConfigForm after OK has written the settings.
+    /// </summary>
+    public delegate void DriverConfigurationSavedEventHandler();
+}
