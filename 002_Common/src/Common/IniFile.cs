@@ -256,7 +256,8 @@ namespace Common
 		/// </summary>
 		public void Save(bool saveKeysWithoutValue)
 		{
-			StringWriter sw = new StringWriter();
+			// CRLF on every platform, since Load splits on CRLF only.
+			StringWriter sw = new StringWriter { NewLine = "\r\n" };
 			bool first = false;
 			foreach (string section in sectionList)
 			{

@@ -170,8 +170,8 @@ namespace Common
 				if (!Regex.IsMatch(value, @"^\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3}$"))
 					errorText = Strings.Error_Validate_IpAddrressFormat;
 
-				// remove leading zeros from each byte
-				Regex init = new Regex(@"[0]{1,2}(\d{1,2})");
+				// remove leading zeros from each byte (only at its start, so 300 stays 300)
+				Regex init = new Regex(@"\b[0]{1,2}(\d{1,2})");
 				string str = init.Replace(value, "${1}");
 				IPAddress hostIPAddress;
 				if (!IPAddress.TryParse(str, out hostIPAddress))

@@ -252,7 +252,13 @@ namespace GARDAREN.MELVATOR.EJViewer
         public bool VirtualKeyboard
         {
             get { return keyboardControl.Visible; }
-            set { keyboardControl.Visible = value; }
+            set
+            {
+                keyboardControl.Visible = value;
+                // The file list and the receipt reach down to the keyboard, or to the bottom
+                // without it.
+                listViewFiles.Height = richTextBox.Height = richTextBoxScrollBar.Height = (value ? keyboardControl.Top : ClientSize.Height) - listViewFiles.Top;
+            }
         }
 
         /// <summary>
