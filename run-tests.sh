@@ -4,7 +4,7 @@
 set -eo pipefail
 cd "$(dirname "$0")"
 dotnet build tests/Tests.csproj -nologo -v q
-export MONO_IOMAP=all
+export MONO_IOMAP=all LANG=${LANG:-en_US.UTF-8}
 if [ -z "$DISPLAY" ]; then
     Xvfb :97 -screen 0 1280x1024x24 >/dev/null 2>&1 &
     XVFB=$!

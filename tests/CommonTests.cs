@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Common;
@@ -80,17 +81,17 @@ namespace Tests
         [Fact]
         public void LoggerWritesLinesAndFileContent()
         {
-            string folder = TestEnvironment.NewFolder();
-            string log = Path.Combine(folder, "test.log");
-            string data = Path.Combine(folder, "data.txt");
+            string data = Path.Combine(TestEnvironment.NewFolder(), "data.txt");
             File.WriteAllText(data, "receipt line");
-            Logger logger = new Logger(log);
-            logger.Info("value {0}", 42);
-            logger.LogFileContent(data, true, Encoding.UTF8);
-            logger.LogFileContent(data, false, Encoding.UTF8);
-            logger.Flush();
+            Logger.Default.Info("value {0}", 42);
+            Logger.Default.LogFileContent(data, true, Encoding.UTF8);
+            Logger.Default.LogFileContent(data, false, Encoding.UTF8);
+            Logger.Default.Flush();
 
-            string[] lines = File.ReadAllLines(log);
+            string[] lines;
+            using (StreamReader reader = new StreamReader(new FileStream(Logger.LogPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                lines = reader.ReadToEnd().Split('\n');
+            lines = lines.Skip(Array.FindLastIndex(lines, l => l.EndsWith("value 42"))).ToArray();
             Assert.Matches(@"^\d\d\.\d\d\.\d{4} \d\d:\d\d:\d\d\.\d{3} INFO  .*value 42$", lines[0]);
             Assert.Equal("receipt line", lines[2]);
             Assert.Equal("Binary data. File length: 12", lines[5]);

@@ -224,7 +224,8 @@ namespace GARDAREN.MELVATOR.EJViewer
               }
               else
               {
-                dTm = DateTime.ParseExact(m.Groups[1].ToString(), Configuration.TimePattern, null);
+                // A time line holds no date, so it takes the date of the receipt found before it.
+                dTm = dTm.Date + DateTime.ParseExact(m.Groups[1].ToString(), Configuration.TimePattern, null).TimeOfDay;
                 if ((dTm >= dateTime1) && (dTm <= dateTime2))
                 {
                   return true;
