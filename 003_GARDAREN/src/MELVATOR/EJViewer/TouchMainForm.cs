@@ -303,8 +303,10 @@ namespace GARDAREN.MELVATOR.EJViewer
                 // order lists the newest journal days first.
                 ColumnSorter.SortByTagObject = true; // Предполагается, что в тэге хранится строковое имя файла
                 UpdateRichTextBoxScrollBar();
-                workerThread = new Thread(FillListView);
-                workerThread.Start(new SearchParameters(activeSearchType, null));
+                Thread worker = workerThread = new Thread(FillListView);
+                // Started once the form is up: under Mono, other threads see InvokeRequired as
+                // false while the form is still loading.
+                BeginInvoke(new MethodInvoker(() => worker.Start(new SearchParameters(activeSearchType, null))));
             }
             catch (Exception ex)
             {

@@ -216,8 +216,10 @@ namespace GARDAREN.MELVATOR.EJViewer
 
                 UpdateRichTextBoxScrollBar();
 
-                workerThread = new Thread(new ParameterizedThreadStart(FillListView));
-                workerThread.Start(new SearchParameters(activeSearchType, null));
+                Thread worker = workerThread = new Thread(new ParameterizedThreadStart(FillListView));
+                // Started once the form is up: under Mono, other threads see InvokeRequired as
+                // false while the form is still loading.
+                BeginInvoke(new MethodInvoker(() => worker.Start(new SearchParameters(activeSearchType, null))));
             }
             catch (Exception ex)
             {
