@@ -48,8 +48,8 @@ namespace GARDAREN.MELVATOR.EJViewer
       this.listView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.columnHeader1});
       this.listView1.Groups.AddRange(new System.Windows.Forms.ListViewGroup[] {
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("listView1.Groups"))),
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("listView1.Groups1")))});
+            new System.Windows.Forms.ListViewGroup(resources.GetString("listView1.Groups")),
+            new System.Windows.Forms.ListViewGroup(resources.GetString("listView1.Groups1"))});
       this.listView1.Name = "listView1";
       this.listView1.UseCompatibleStateImageBehavior = false;
       this.listView1.View = System.Windows.Forms.View.Details;
