@@ -125,5 +125,34 @@ namespace Tests
                 Assert.StartsWith("Error: ", output);
             }
         }
+
+        [Fact]
+        public void ChoosingTheRegisterSetsUpTheDriverAndReadsTheCountry()
+        {
+            Register();
+            string driver = Path.Combine(TestEnvironment.NewFolder(), "SDRV.exe");
+            File.Copy(TestEnvironment.DriverStandIn, driver);
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(driver), "SDRV.ini"), "");
+            EcrDriverConfig.Properties.Settings.Default.EcrDriverPath = driver;
+            Configuration.Country = "";
+
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                System.Windows.Forms.Form form = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f is EcrDriverConfig.DriverConfigForm);
+                if (form == null)
+                    return;
+                timer.Stop();
+                ((System.Windows.Forms.Button)form.AcceptButton).PerformClick();
+            };
+            timer.Start();
+            using (SelectEJLocation location = new SelectEJLocation(WorkingType.Ecr))
+                location.Show();
+
+            Assert.Equal("[Common]\r\nDefaultECR = 1\r\n\r\n[ECR_1]\r\n", File.ReadAllText(Path.Combine(Path.GetDirectoryName(driver), "SDRV.ini")));
+            Assert.Equal(WorkingType.Ecr, Configuration.Type);
+            Assert.Equal("POLAND", Configuration.Country);
+            Assert.Equal(Path.Combine(Logger.ApplicationDataDir, "EJ"), Configuration.LocalDirectory);
+        }
     }
 }

@@ -152,10 +152,11 @@ namespace EcrDriverConfig
                if(!DriverConfig.usedEJ)    
 				 UpdateSettings();
                   
-               DialogResult = DialogResult.OK;   
-               
+               // Raised before DialogResult is set: under Mono, setting it closes a modal dialog at once.
                if (ConfigurationSaved != null)
                   ConfigurationSaved();
+
+               DialogResult = DialogResult.OK;   
 
                Close();
             }
