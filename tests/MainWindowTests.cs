@@ -80,6 +80,7 @@ namespace Tests
         [Fact]
         public void OpensTheCurrentDayAndKeepsTheFontSize()
         {
+            GARDAREN.MELVATOR.EJViewer.Properties.Settings.Default.Touch_ReceiptFontSize = 10;
             using (MainForm form = Open(JournalData.DefaultCountry()))
             {
                 Press(form, "buttonTimeToday");
