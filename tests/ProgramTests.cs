@@ -18,11 +18,19 @@ namespace Tests
             using (Process viewer = Run("mono", "\"" + exe + "\" /whatever -help /sync"))
             {
                 // The usage box is a window of its own; Return presses its OK button.
-                Process search = Run("xdotool", "search --sync --name \"EJ Viewer Help\"");
-                string window = search.StandardOutput.ReadLine();
-                Run("xdotool", "windowfocus --sync " + window + " key Return").WaitForExit();
-                Assert.True(viewer.WaitForExit(20000));
-                Assert.Equal(0, viewer.ExitCode);
+                try
+                {
+                    Process search = Run("timeout", "20 xdotool search --sync --name \"EJ Viewer Help\"");
+                    string window = search.StandardOutput.ReadLine();
+                    Run("xdotool", "windowfocus --sync " + window + " key Return").WaitForExit();
+                    Assert.True(viewer.WaitForExit(20000));
+                    Assert.Equal(0, viewer.ExitCode);
+                }
+                finally
+                {
+                    if (!viewer.HasExited)
+                        viewer.Kill();
+                }
             }
         }
 
