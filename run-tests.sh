@@ -13,7 +13,7 @@ if [ -z "$DISPLAY" ]; then
     sleep 1
 fi
 set +e
-mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe tests/bin/Debug/net48/Tests.dll -noshadow | tee /tmp/ejviewer-tests.txt
+timeout 1800 mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe tests/bin/Debug/net48/Tests.dll -noshadow | tee /tmp/ejviewer-tests.txt
 status=${PIPESTATUS[0]}
 summary=$(grep -E "Total: [0-9]+" /tmp/ejviewer-tests.txt | tail -1)
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')

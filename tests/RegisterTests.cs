@@ -119,10 +119,10 @@ namespace Tests
             start.EnvironmentVariables["SDRV_REGISTER"] = "/nonexistent-register";
             using (Process process = Process.Start(start))
             {
-                string output = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
+                if (!process.WaitForExit(60000))
+                    process.Kill();
                 Assert.Equal(1, process.ExitCode);
-                Assert.StartsWith("Error: ", output);
+                Assert.StartsWith("Error: ", process.StandardOutput.ReadToEnd());
             }
         }
 
