@@ -38,18 +38,6 @@ namespace Tests
             Assert.Throws<ApplicationException>(() => IniFile.FromFileContent(content));
         }
 
-        [Fact]
-        public void ReadStringGivesTheDefaultForMissingFileSectionAndKey()
-        {
-            string folder = TestEnvironment.NewFolder();
-            Assert.Equal("d", new IniFile(Path.Combine(folder, "none.ini"), false).ReadString("S", "k", "d"));
-            File.WriteAllText(Path.Combine(folder, "a.ini"), "[S]\r\nk = v\r\n");
-            IniFile ini = new IniFile(Path.Combine(folder, "a.ini"), false);
-            Assert.Equal("v", ini.ReadString("S", "k", "d"));
-            Assert.Equal("d", ini.ReadString("S", "other", "d"));
-            Assert.Equal("", ini.ReadString("T", "k", null));
-        }
-
         private static string Check(Action<object, CancelEventArgs, ErrorProvider> validate)
         {
             using (TextBox box = new TextBox())

@@ -33,6 +33,17 @@ namespace Tests
         }
 
         [Fact]
+        public void WithoutEJViewerIniTheSettingsAndDefaultsApply()
+        {
+            Environment.CurrentDirectory = TestEnvironment.NewFolder();
+            GARDAREN.MELVATOR.EJViewer.Properties.Settings.Default.LocalDirectory = "/saved/journals";
+            Configuration.Country = null;
+            Configuration.Initialize();
+            Assert.Equal("", Configuration.Country);
+            Assert.Equal("/saved/journals", Configuration.LocalDirectory);
+        }
+
+        [Fact]
         public void EJViewerIniOverridesTheCountryDefaults()
         {
             Environment.CurrentDirectory = TestEnvironment.NewFolder();
