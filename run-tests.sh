@@ -4,7 +4,10 @@
 set -eo pipefail
 cd "$(dirname "$0")"
 dotnet build tests/Tests.csproj -nologo -v q
-export MONO_IOMAP=all LANG=${LANG:-en_US.UTF-8}
+# Mono takes its culture from LC_ALL, then LANG; under C or C.UTF-8 it is the invariant culture, which
+# Configuration.Initialize cannot turn into a language.
+unset LC_ALL
+export MONO_IOMAP=all LANG=en_US.UTF-8
 if [ -z "$DISPLAY" ]; then
     Xvfb :97 -screen 0 1280x1024x24 >/dev/null 2>&1 &
     XVFB=$!
