@@ -1,4 +1,8 @@
+using System;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using GARDAREN.MELVATOR.EJViewer;
 using Xunit;
 
@@ -32,6 +36,43 @@ namespace Tests
                         viewer.Kill();
                 }
             }
+        }
+
+        [Fact]
+        public void OnTopKeepsTheMainWindowOnTop()
+        {
+            // Main reads its entry assembly, so it runs as EJViewer.exe in an AppDomain of its own.
+            string exe = typeof(MainForm).Assembly.Location;
+            AppDomain domain = AppDomain.CreateDomain("EJViewer", null, new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(exe) });
+            try
+            {
+                Environment.CurrentDirectory = TestEnvironment.NewFolder();
+                domain.SetData("LocalDirectory", TestEnvironment.NewFolder());
+                domain.DoCallBack(CloseTheMainWindowWhenShown);
+                Assert.Equal(0, domain.ExecuteAssembly(exe, new[] { "/ontop" }));
+                Assert.Equal(true, domain.GetData("TopMost"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void CloseTheMainWindowWhenShown()
+        {
+            GARDAREN.MELVATOR.EJViewer.Properties.Settings.Default.WorkingType = (int)WorkingType.Local;
+            GARDAREN.MELVATOR.EJViewer.Properties.Settings.Default.LocalDirectory = (string)AppDomain.CurrentDomain.GetData("LocalDirectory");
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                MainForm form = Application.OpenForms.OfType<MainForm>().FirstOrDefault();
+                if (form == null)
+                    return;
+                timer.Stop();
+                AppDomain.CurrentDomain.SetData("TopMost", form.TopMost);
+                form.Close();
+            };
+            timer.Start();
         }
 
         [Fact]

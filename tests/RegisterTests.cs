@@ -76,13 +76,15 @@ namespace Tests
             string register = Register();
             Configuration.LocalDirectory = TestEnvironment.NewFolder();
             File.WriteAllText(Path.Combine(register, "reports", "0011_" + JournalData.Day(2, "yyyy-MM-dd") + ".txt"), "REPORT 11\r\n");
-            File.WriteAllText(Path.Combine(register, "reports", "0012_" + JournalData.Day(1, "yyyy-MM-dd") + ".txt"), "REPORT 12\r\n");
+            // "RAPORT Ż 12" in code page 1250, as a Polish register writes it.
+            byte[] polish = { 82, 65, 80, 79, 82, 84, 32, 0xAF, 32, 49, 50, 13, 10 };
+            File.WriteAllBytes(Path.Combine(register, "reports", "0012_" + JournalData.Day(1, "yyyy-MM-dd") + ".txt"), polish);
 
             string day = JournalData.Day(1, "yyyy.MM.dd");
             FiscalCommands.ReadReport("by-date.txt", "50", day, day);
             FiscalCommands.ReadReport("by-number.txt", "52", "10", "11");
 
-            Assert.Equal("REPORT 12\r\n", File.ReadAllText(Path.Combine(Configuration.LocalDirectory, "by-date.txt")));
+            Assert.Equal(polish, File.ReadAllBytes(Path.Combine(Configuration.LocalDirectory, "by-date.txt")));
             Assert.Equal("REPORT 11\r\n", File.ReadAllText(Path.Combine(Configuration.LocalDirectory, "by-number.txt")));
             Assert.Equal("0,0,\"\",2,0,0,0", Status(register));
             Assert.Throws<Exception>(() => FiscalCommands.ReadReport("x.txt", "51", day, day));

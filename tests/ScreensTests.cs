@@ -78,7 +78,7 @@ namespace Tests
         public void SummaryReportAddsUpTheDailyReports()
         {
             ViewerTests.UseCountry("POLAND");
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("pl-PL");
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             Configuration.LocalDirectory = TestEnvironment.NewFolder();
             File.WriteAllText(Path.Combine(Configuration.LocalDirectory, "z11.txt"), DailyReport(2, 11, "10.50", 4));
             File.WriteAllText(Path.Combine(Configuration.LocalDirectory, "z12.txt"), DailyReport(1, 12, "2.25", 3));
@@ -90,8 +90,8 @@ namespace Tests
                     string[] lines = TestEnvironment.Field<TextBox>(form, "textBox1").Lines;
                     string[] summary = lines.SkipWhile(l => !l.Contains("PODSUMOWANIE")).ToArray();
                     Assert.Contains(lines, l => l.EndsWith("0011 - 0012"));
-                    Assert.Contains(summary, l => l.StartsWith("SP.OP. A") && l.EndsWith("12,75"));
-                    Assert.Contains(summary, l => l.StartsWith("SUMA") && l.EndsWith("PLN 12,75"));
+                    Assert.Contains(summary, l => l.StartsWith("SP.OP. A") && l.EndsWith("12.75"));
+                    Assert.Contains(summary, l => l.StartsWith("SUMA") && l.EndsWith("PLN 12.75"));
                     Assert.Contains(summary, l => l.StartsWith("IL. PARAGONOW") && l.EndsWith("7"));
                     Assert.Equal("12345678", summary.Last(l => l.Trim() != "").Trim());
                 }

@@ -25,6 +25,9 @@ namespace SDRV
 
         private static string register;
 
+        // One character per byte: the register prints reports in its own code page and does not re-encode them.
+        private static readonly Encoding Bytes = Encoding.GetEncoding(28591);
+
         private static int Main(string[] args)
         {
             register = Environment.GetEnvironmentVariable("SDRV_REGISTER");
@@ -163,7 +166,7 @@ namespace SDRV
                     ? string.CompareOrdinal(name[1], Day(command.GetString(3))) >= 0 && string.CompareOrdinal(name[1], Day(command.GetString(4))) <= 0
                     : int.Parse(name[0]) >= command.GetInteger(3) && int.Parse(name[0]) <= command.GetInteger(4);
                 if (inRange)
-                    text.Append(File.ReadAllText(report));
+                    text.Append(File.ReadAllText(report, Bytes));
             }
             Print(text.ToString(), command.GetBoolean(5));
         }
@@ -176,11 +179,11 @@ namespace SDRV
         private static void Print(string text, bool toFile)
         {
             if (toFile)
-                File.WriteAllText(Path.Combine(register, "report.tmp"), text);
+                File.WriteAllText(Path.Combine(register, "report.tmp"), text, Bytes);
             else
             {
                 Directory.CreateDirectory(Path.Combine(register, "EJ"));
-                File.AppendAllText(Path.Combine(register, "EJ", "current.txt"), text);
+                File.AppendAllText(Path.Combine(register, "EJ", "current.txt"), text, Bytes);
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Forms;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -366,10 +367,10 @@ namespace GARDAREN.MELVATOR.EJViewer
                                 if (lastElement.Contains("."))
                                 {
                                     float result;
-                                    // Values containing a dot are read as floats after the dot is
-                                    // swapped for a comma, so parsing depends on the current
-                                    // culture's decimal separator. A failed parse adds 0.
-                                    float.TryParse(columns[columns.Length - 1].Replace('.', ','), out result);
+                                    // Values containing a dot are read as floats with the dot as
+                                    // decimal separator, whatever the current culture. A failed
+                                    // parse adds 0.
+                                    float.TryParse(columns[columns.Length - 1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result);
                                     if (!((accumulator[sp] is String)))
                                     {
                                         // A label whose first value was a float and a later value

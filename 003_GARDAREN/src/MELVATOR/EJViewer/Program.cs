@@ -36,6 +36,7 @@ namespace GARDAREN.MELVATOR.EJViewer
 
                 bool sync = false;
                 bool maximized = false;
+                bool ontop = false;
                 bool vkeyboard = false;
                 bool gui = true;
 
@@ -48,6 +49,7 @@ namespace GARDAREN.MELVATOR.EJViewer
                     {
                         case "t":
                         case "ontop":
+                            ontop = true;
                             break;
                         case "m":
                         case "maximized":
@@ -125,6 +127,7 @@ namespace GARDAREN.MELVATOR.EJViewer
                         mainForm.WindowState = FormWindowState.Maximized;
                     if (maximized)
                         mainForm.FormBorderStyle = FormBorderStyle.None;
+                    mainForm.TopMost = ontop;
                     Application.Run(mainForm);
                 }
             }
