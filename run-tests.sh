@@ -8,6 +8,8 @@ dotnet build tests/Tests.csproj -nologo -v q
 # Configuration.Initialize cannot turn into a language.
 unset LC_ALL
 export MONO_IOMAP=all LANG=en_US.UTF-8
+# The forms' font, Microsoft Sans Serif, is Liberation Sans here (003_GARDAREN/fonts.conf), so they keep their size.
+export FONTCONFIG_FILE="$PWD/003_GARDAREN/fonts.conf"
 if [ -z "$DISPLAY" ]; then
     Xvfb :97 -screen 0 1280x1024x24 >/dev/null 2>&1 &
     XVFB=$!

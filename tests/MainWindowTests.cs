@@ -105,6 +105,7 @@ namespace Tests
                 KeyboardControl keyboard = TestEnvironment.Field<KeyboardControl>(form, "keyboardControl");
                 TextBox search = TestEnvironment.Field<TextBox>(form, "textBoxSearchText");
                 Func<Control> page = () => keyboard.Controls.Cast<Control>().Single(c => c.Visible);
+                Assert.Equal(new Size(1024, 300), page().Size);
                 Action<string> key = tag => TestEnvironment.Click(page().Controls.Cast<Control>().First(c => (c.Tag as string) == tag));
 
                 key("Č");

@@ -27,20 +27,32 @@ namespace Tests
             Assert.True(PosConfig.CheckSection());
 
             Settings.Default.PosId = "OLD";
+            Form shown = null;
+            bool keptOpen = false;
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ConfigForm);
                 if (form == null)
                     return;
-                timer.Stop();
                 ListBox list = form.Controls.OfType<ListBox>().Single();
-                Assert.Equal(new[] { "POS1", "POS2" }, list.Items.Cast<string>());
-                list.SelectedItem = "POS2";
+                if (shown == null)
+                {
+                    // OK with no POS selected leaves the same dialog open.
+                    shown = form;
+                    Assert.Equal(new[] { "POS1", "POS2" }, list.Items.Cast<string>());
+                }
+                else
+                {
+                    timer.Stop();
+                    keptOpen = form == shown;
+                    list.SelectedItem = "POS2";
+                }
                 ((Button)form.AcceptButton).PerformClick();
             };
             timer.Start();
             Assert.True(PosConfig.CheckSection());
+            Assert.True(keptOpen);
             Assert.Equal("POS2", Settings.Default.PosId);
         }
 

@@ -143,7 +143,9 @@ namespace Tests
                 ListView files = TestEnvironment.Field<ListView>(form, "listView1");
                 Assert.Equal(new[] { Path.Combine(card, "EJ", "0002.txt") }, files.Groups[0].Items.Cast<ListViewItem>().Select(i => i.Text));
                 Assert.Equal(5, files.Groups[1].Items.Count);
-                TreeNode first = TestEnvironment.Field<TreeView>(form, "treeView1").Nodes.Cast<TreeNode>().Single();
+                TreeView cards = TestEnvironment.Field<TreeView>(form, "treeView1");
+                Assert.Equal(TestEnvironment.Field<GroupBox>(form, "groupBox2").DisplayRectangle, cards.Bounds);
+                TreeNode first = cards.Nodes.Cast<TreeNode>().Single();
                 Assert.Equal("12345678001", first.Text);
                 Assert.Contains(first.Nodes.Cast<TreeNode>(), n => n.Text.EndsWith("Closed"));
                 Assert.Contains(first.Nodes.Cast<TreeNode>(), n => n.Text.EndsWith("1 - 150"));

@@ -19,7 +19,7 @@ namespace GARDAREN.MELVATOR.EJViewer
             ClientSize = new System.Drawing.Size(284, 210);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
-            Button buttonOK = new Button { Text = "OK", Left = 116, Top = 172, DialogResult = DialogResult.OK };
+            Button buttonOK = new Button { Text = "OK", Left = 116, Top = 172 };
             Button buttonCancel = new Button { Text = "Cancel", Left = 197, Top = 172, DialogResult = DialogResult.Cancel };
             buttonOK.Click += buttonOK_Click;
             Controls.AddRange(new Control[] { listBoxPos, buttonOK, buttonCancel });
@@ -33,13 +33,13 @@ namespace GARDAREN.MELVATOR.EJViewer
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
+            // With no POS selected the dialog stays open. OK closes it only here: under Mono a button's
+            // own DialogResult closes the dialog before this handler runs.
             if (listBoxPos.SelectedItem == null)
-            {
-                DialogResult = DialogResult.None;
                 return;
-            }
             Properties.Settings.Default.PosId = (string)listBoxPos.SelectedItem;
             Properties.Settings.Default.Save();
+            DialogResult = DialogResult.OK;
         }
     }
 }
