@@ -17,6 +17,8 @@ namespace Tests
         {
             Logger.ApplicationName = "EJViewerTests";
             Logger.LogFile = "tests.log";
+            // Program.Main's first log line creates the application data folder; screens write there.
+            Logger.Default.Info("Starting tests");
         }
 
         /// <summary>
