@@ -84,6 +84,29 @@ namespace Tests
         }
 
         [Fact]
+        public void SettingsDialogKeepsTheDefaultOnAnExistingRegister()
+        {
+            // The stored default names a section that is gone: the first register is the default.
+            string folder = DriverFolder("[Common]\r\nDefaultECR = 3\r\n[ECR_1]\r\n[ECR_2]\r\n");
+            string ini = Path.Combine(folder, "SDRV.ini");
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
+            using (DriverConfigForm form = new DriverConfigForm(ini))
+            {
+                form.Show();
+                TabControl tabs = (TabControl)Find(form, "tabControl");
+                Assert.Equal(new[] { "Common", "ECR_1*", "ECR_2" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+
+                // Removing the default register hands the default on to one that stays.
+                tabs.SelectTab("ECR_2");
+                ((Button)Find(form, "buttonSetDefault")).PerformClick();
+                ((Button)Find(form, "buttonRemoveSection")).PerformClick();
+                Assert.Equal(new[] { "Common", "ECR_1*" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+                ((Button)Find(form, "buttonOK")).PerformClick();
+            }
+            Assert.Equal("[Common]\r\nDefaultECR = 1\r\n\r\n[ECR_1]\r\n", File.ReadAllText(ini));
+        }
+
+        [Fact]
         public void SettingsDialogRefusesALongDelimiter()
         {
             string folder = DriverFolder("[Common]\r\nDefaultECR = 1\r\n[ECR_1]\r\n");

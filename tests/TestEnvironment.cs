@@ -73,14 +73,14 @@ namespace Tests
     }
 
     /// <summary>
-    /// Closes the modal message boxes shown while it lives and keeps their texts.
+    /// Closes the modal message boxes shown while it lives, with the given answer, and keeps their texts.
     /// </summary>
     internal sealed class MessageBoxes : IDisposable
     {
         public readonly System.Collections.Generic.List<string> Texts = new System.Collections.Generic.List<string>();
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
 
-        public MessageBoxes()
+        public MessageBoxes(DialogResult answer = DialogResult.Cancel)
         {
             timer.Tick += (s, e) =>
             {
@@ -88,7 +88,7 @@ namespace Tests
                     if (form.GetType().Name == "MessageBoxForm")
                     {
                         Texts.Add(TestEnvironment.Field<string>(form, "msgbox_text"));
-                        form.Close();
+                        form.DialogResult = answer;
                         break;
                     }
             };

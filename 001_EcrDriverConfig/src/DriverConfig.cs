@@ -70,6 +70,7 @@ namespace EcrDriverConfig
                 object driverPath = regKey.GetValue("DriverPath");
                 if (driverPath != null)
                     path = driverPath.ToString();
+                regKey.Close();
             }
             #endregion
             
@@ -285,8 +286,8 @@ namespace EcrDriverConfig
       {
           IniFile iniFile = new IniFile(SdrvIniFilePath);
           iniFile.Load(false);
-          // With DefaultECR missing, the lookup is in section ECR_0.
-          return iniFile.GetValueAsInt("ECR_" + iniFile.GetValueAsInt("Common", "DefaultECR", 0), "ComNumber", 0);
+          // With DefaultECR missing, the lookup is in section ECR_1, as in GetDefaultEcrByNum.
+          return iniFile.GetValueAsInt("ECR_" + iniFile.GetValueAsInt("Common", "DefaultECR", 1), "ComNumber", 0);
       }
 
       public static void SetDefaultEcr(string ecr)

@@ -51,15 +51,17 @@ namespace EcrDriverConfig
             AddTabPage(sectionName);
         }
 
-        tabControl.SelectTab(defaultECR);
+        if (tabControl.TabPages.ContainsKey(defaultECR))
+          tabControl.SelectTab(defaultECR);
         SetRemoveButton();
       }
 
       private string GetDefaultECR()
       {
-          // Uses Common/DefaultECR, else the first ECR_ section's number, else 1. Example: no
-          // DefaultECR with sections ECR_3 and ECR_5 gives "ECR_3".
-          return "ECR_" + iniFile.GetValueAsInt("Common", "DefaultECR", GetDefaultEcrNum() );
+          // Uses Common/DefaultECR when its section exists, else the first ECR_ section's number,
+          // else 1. Example: no DefaultECR with sections ECR_3 and ECR_5 gives "ECR_3".
+          string ecr = "ECR_" + iniFile.GetValueAsInt("Common", "DefaultECR", GetDefaultEcrNum() );
+          return iniFile.SectionExists(ecr) ? ecr : "ECR_" + GetDefaultEcrNum();
       }
 
       private int GetDefaultEcrNum()
@@ -131,7 +133,8 @@ namespace EcrDriverConfig
 
       private void SetRemoveButton()
       {
-         buttonRemoveSection.Enabled = (tabControl.TabCount == minTabCount ? false : true);
+         // In EJ mode the constructor has disabled it for good.
+         buttonRemoveSection.Enabled = (tabControl.TabCount == minTabCount ? false : true) && !DriverConfig.usedEJ;
       }
 
       private void buttonCancel_Click(object sender, EventArgs e)
@@ -274,6 +277,13 @@ namespace EcrDriverConfig
             string name = tabControl.SelectedTab.Name;
             tabControl.TabPages.Remove(tabControl.SelectedTab);
             iniFile.RemoveSection(name);
+
+            // A removed default hands the mark on, so a section that exists is saved as default.
+            if (name == defaultECR)
+            {
+               defaultECR = GetDefaultECR();
+               tabControl.TabPages[defaultECR].Text = defaultECR + "*";
+            }
 
             SetRemoveButton();
          }
