@@ -64,6 +64,7 @@ namespace Tests
             Assert.Equal("", Check((s, e, p) => Validate.IpAddress("192.168.001.010", true, s, e, p)));
             Assert.NotEqual("", Check((s, e, p) => Validate.IpAddress("300.1.1.1", true, s, e, p)));
             Assert.NotEqual("", Check((s, e, p) => Validate.IpAddress("1.2.3", true, s, e, p)));
+            Assert.Equal("", Check((s, e, p) => Validate.IpAddress(null, false, s, e, p)));
         }
 
         [Fact]
@@ -83,6 +84,18 @@ namespace Tests
             Assert.Matches(@"^\d\d\.\d\d\.\d{4} \d\d:\d\d:\d\d\.\d{3} INFO  .*value 42$", lines[0]);
             Assert.Equal("receipt line", lines[2]);
             Assert.Equal("Binary data. File length: 12", lines[5]);
+
+            // Another logger's finalizer leaves the default one writing.
+            OtherLogger();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Logger.Default.Info("after another logger");
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void OtherLogger()
+        {
+            new Logger(Path.Combine(TestEnvironment.NewFolder(), "other.log")).Info("other");
         }
     }
 }

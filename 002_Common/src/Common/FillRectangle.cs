@@ -10,7 +10,8 @@ namespace Common
 		/// </summary>
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			e.Graphics.FillRectangle(new SolidBrush(BackColor), 0, 0, Width, Height);
+			using (SolidBrush brush = new SolidBrush(BackColor))
+				e.Graphics.FillRectangle(brush, 0, 0, Width, Height);
 		}
 	}
 }

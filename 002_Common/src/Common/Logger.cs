@@ -131,17 +131,16 @@ namespace Common
         /// </summary>
         ~Logger()
         {
-            // Flush and disconnect out StreamWriter instance
+            // Flush and disconnect this instance's StreamWriter; the others belong to live loggers
             foreach (StreamWriter streamWriter1 in streamWriters)
             {
-                if (streamWriter1 != null && streamWriter1.BaseStream.CanWrite)
+                if (streamWriter1 == streamWriter && streamWriter1 != null && streamWriter1.BaseStream.CanWrite)
                 {
                     streamWriter1.Flush();
                     streamWriter1.Close();
                 }
             }
-            streamWriters.Clear();
-            streamWriters = null;
+            streamWriters.Remove(streamWriter);
         }
 
         /// <summary>

@@ -159,6 +159,10 @@ namespace Common
 
 			try
 			{
+				// An empty optional value is no error, as in Text.
+				if (!required && string.IsNullOrEmpty(value))
+					return;
+
 				if (required && string.IsNullOrEmpty(value))
 				{
 					errorText = Strings.Error_Validate_IpAddrressRequired;
