@@ -50,7 +50,7 @@ namespace Tests
             string d = Day(daysBack, "yyyy-MM-dd");
             return "FIRMA SP. Z O.O.\nNIP: 123-456-78-90\n"
                 + d + "                nr:000101\n       PARAGON FISKALNY\nMLEKO 1 x 2.50          2.50A\nCHLEB 1 x 3.10          3.10B\nSP.OP. A                 2.50\nSP.OP. B                 3.10\n  PL ABC 12345678\n10:15\n"
-                + d + "                nr:000102\n       PARAGON FISKALNY\nWODA 2 x 1.50           3.00A\nSP.ZW. C                 3.00\n  PL ABC 12345678\n11:20\n"
+                + d + "                nr:000102\n       PARAGON FISKALNY\nWODA 12 x 1.50         18.00A\nSP.ZW. C                18.00\n  PL ABC 12345678\n11:20\n"
                 + "     RAPORT FISKALNY DOBOWY\n" + d + "                0012\n  PL ABC 12345678\n";
         }
     }

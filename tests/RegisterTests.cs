@@ -100,6 +100,20 @@ namespace Tests
         }
 
         [Fact]
+        public void RegisterRecordsReadBackTheirOwnLines()
+        {
+            GARDAREN.MELVATOR.Common.Record record = new GARDAREN.MELVATOR.Common.Record();
+            record.SetInteger(0, 16);
+            record.SetString(2, "A,B");
+            Assert.Equal("16,,\"A,B\"", record.ToString());
+
+            GARDAREN.MELVATOR.Common.Record parsed = GARDAREN.MELVATOR.Common.Record.Parse(record.ToString());
+            Assert.Equal(16, parsed.GetInteger(0));
+            Assert.True(parsed.IsEmpty(1));
+            Assert.Equal("A,B", parsed.GetString(2));
+        }
+
+        [Fact]
         public void DriverErrorsBecomeExceptions()
         {
             Driver.CheckSdrvReturnCode("x", ReturnCode.OK);

@@ -70,7 +70,7 @@ namespace Tests
         private static string DailyReport(int daysBack, int z, string taxA, int receipts)
         {
             return "FIRMA SP. Z O.O.\r\nNIP: 123-456-78-90\r\n     RAPORT FISKALNY DOBOWY\r\n" + JournalData.Day(daysBack, "yyyy-MM-dd") + "   " + z.ToString("0000")
-                + "\r\nSP.OP. A           " + taxA + "\r\nSUMA PLN           " + taxA + "\r\n^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^\r\nIL. PARAGONOW          " + receipts
+                + "\r\nSP.OP. A           " + taxA + "\r\nSUMA PLN           " + taxA + "\r\n\r\n^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^\r\nIL. PARAGONOW          " + receipts
                 + "\r\n  PL ABC 12345678\r\n1\r\n2\r\n3\r\n";
         }
 
@@ -125,23 +125,25 @@ namespace Tests
             Directory.CreateDirectory(Path.Combine(card, "EJ"));
             WriteCardFile(Path.Combine(card, "EJ", "0001.txt"), "RECEIPT 1\r\nTOTAL 1.00\r\n", false);
             WriteCardFile(Path.Combine(card, "EJ", "0002.txt"), "RECEIPT 2\r\nTOTAL 2.10\r\n", true);
+            // Too short to hold the checksum lines: not verified, and the others are still checked.
+            File.WriteAllText(Path.Combine(card, "EJ", "0003.txt"), "RECEIPT 3\r\n");
             File.WriteAllText(Path.Combine(card, "Label.tmp"), "label");
             File.WriteAllBytes(Path.Combine(card, "receipts.idx"), CardRow(1, new byte[] { 24, 1, 5, 8, 0, 0 }, new byte[] { 24, 6, 30, 20, 0, 0 }, 150, 9000)
                 .Concat(CardRow(2, new byte[] { 24, 7, 1, 8, 0, 0 }, new byte[6], 190, 9800)).ToArray());
             File.WriteAllText(Path.Combine(card, "fismem.idx"), "ABC12345678", Encoding.ASCII);
-            int checksum = new[] { "0001.txt", "0002.txt", "Label.tmp", "receipts.idx", "fismem.idx", "filescs.idx" }.Sum(name => name.Sum(c => (int)c));
+            int checksum = new[] { "0001.txt", "0002.txt", "0003.txt", "Label.tmp", "receipts.idx", "fismem.idx", "filescs.idx" }.Sum(name => name.Sum(c => (int)c));
             File.WriteAllBytes(Path.Combine(card, "filescs.idx"), BitConverter.GetBytes(checksum));
 
             bool completed = PL_SDCardVerification.Run(card);
             Assert.False(completed);
-            Assert.Equal(new[] { "0002.txt" }, PL_SDCardVerification.Files.Where(f => !f.Verified).Select(f => f.fileName));
+            Assert.Equal(new[] { "0002.txt", "0003.txt" }, PL_SDCardVerification.Files.Where(f => !f.Verified).Select(f => f.fileName).OrderBy(n => n));
 
             using (PL_SDLabelInfoForm form = new PL_SDLabelInfoForm(completed, PL_SDCardVerification.Files,
                 new SdCardReceiptsIndexFile(Path.Combine(card, "receipts.idx")), new FisMemIdIndexFile(Path.Combine(card, "fismem.idx"))))
             {
                 form.Show();
                 ListView files = TestEnvironment.Field<ListView>(form, "listView1");
-                Assert.Equal(new[] { Path.Combine(card, "EJ", "0002.txt") }, files.Groups[0].Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(new[] { Path.Combine(card, "EJ", "0002.txt"), Path.Combine(card, "EJ", "0003.txt") }, files.Groups[0].Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n));
                 Assert.Equal(5, files.Groups[1].Items.Count);
                 TreeView cards = TestEnvironment.Field<TreeView>(form, "treeView1");
                 Assert.Equal(TestEnvironment.Field<GroupBox>(form, "groupBox2").DisplayRectangle, cards.Bounds);

@@ -75,6 +75,11 @@ namespace Tests
             Assert.Equal(DateTime.Today, name.Date);
             Assert.False(EjFileName.TryParse(Path.Combine(folder, "notes.txt"), out name, false));
             Assert.False(EjFileName.TryParse(Path.Combine(folder, "2024-13-40_Z0001_0.txt"), out name, false));
+
+            SlipFileName slip;
+            Assert.True(SlipFileName.TryParse(Path.Combine(folder, "SLIP20240105103000.txt"), out slip));
+            Assert.Equal(new DateTime(2024, 1, 5, 10, 30, 0), slip.Date);
+            Assert.False(SlipFileName.TryParse(Path.Combine(folder, "a.txt"), out slip));
         }
 
         private static EjFileName Parse(string path)
@@ -129,6 +134,7 @@ namespace Tests
             Search.Text = new List<string>();
             Assert.Equal("000101", search.ByPLU(file, "MLEKO").Single()[1]);
             Assert.Empty(search.ByPLU(file, "KAWA"));
+            Assert.Equal("000102", search.ByPLU(file, "WODA").Single()[1]);
 
             DateTime date = DateTime.Today.AddDays(-1);
             Assert.True(search.CheckDateTime(file, date, date.AddDays(1)));

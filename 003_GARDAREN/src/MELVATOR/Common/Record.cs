@@ -456,9 +456,10 @@ namespace GARDAREN.MELVATOR.Common
 					switch (parseState)
 					{
 						case 0:
-							// Because of this, a leading delimiter or an empty field such as
-							// "a,,b" makes it throw.
-							throw new FormatException("Field contains illegal comma");
+							// A leading delimiter or an empty field such as "a,,b" leaves that field
+							// empty, as ToString writes a gap.
+							count++;
+							break;
 						case 2:
 							field.Append(fieldDelimiter);
 							break;

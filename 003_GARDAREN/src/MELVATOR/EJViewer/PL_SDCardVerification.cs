@@ -93,6 +93,9 @@ namespace GARDAREN.MELVATOR.EJViewer
         private static bool VerifyFileHash(SdFileInfo path)
         {
             var data = File.ReadAllBytes(path.filePath);
+            // A file with fewer than six line ends cannot hold its text and the checksum lines.
+            if (Array.FindAll(data, b => b == (byte)'\n').Length < 6)
+                return false;
             var hash = new SHA1Managed();
             hash.ComputeHash(ParseBytesForVerify(data));
             var hashForward = BitConverter.ToString(hash.Hash).Replace("-", "");

@@ -344,7 +344,8 @@ namespace GARDAREN.MELVATOR.EJViewer
                             textBox1.Text += receiptContent;
                             break;
                         }
-                        else if (!foundZaokraglenia && (row.StartsWith("SP.") || row.StartsWith("KW.") || row.StartsWith("SUMA") || foundNarasta))
+                        // A blank or one-word row holds no label and value, and is not summed.
+                        else if (!foundZaokraglenia && row.Trim().Contains(" ") && (row.StartsWith("SP.") || row.StartsWith("KW.") || row.StartsWith("SUMA") || foundNarasta))
                         {
                             foundNarasta = true;
                             string[] columns = row.Split(' ');

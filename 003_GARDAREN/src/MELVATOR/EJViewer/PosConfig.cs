@@ -45,17 +45,19 @@ namespace GARDAREN.MELVATOR.EJViewer
         /// </summary>
         public static string SelectPosPath()
         {
-            FolderBrowserDialog folder = new FolderBrowserDialog();
-            folder.Description = Strings.Program_PosBO_SelectLocation;
-            folder.ShowNewFolderButton = false;
-            folder.SelectedPath = Properties.Settings.Default.PosPath;
-            
-            
-            if (folder.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog folder = new FolderBrowserDialog())
             {
-                if (TalkPos.TalkPosExists(folder.SelectedPath))
+                folder.Description = Strings.Program_PosBO_SelectLocation;
+                folder.ShowNewFolderButton = false;
+                folder.SelectedPath = Properties.Settings.Default.PosPath;
+                
+                
+                if (folder.ShowDialog() == DialogResult.OK)
                 {
-                    return folder.SelectedPath;
+                    if (TalkPos.TalkPosExists(folder.SelectedPath))
+                    {
+                        return folder.SelectedPath;
+                    }
                 }
             }
             return null;
@@ -93,7 +95,9 @@ namespace GARDAREN.MELVATOR.EJViewer
                             {
                                 // OK searches the sections again, Cancel gives up with false, and
                                 // any other result shows the form again.
-                                DialogResult qwe = new ConfigForm().ShowDialog();
+                                DialogResult qwe;
+                                using (ConfigForm configForm = new ConfigForm())
+                                    qwe = configForm.ShowDialog();
                                 if (qwe == DialogResult.OK)
                                     continue;
                                 else if (qwe == DialogResult.Cancel)

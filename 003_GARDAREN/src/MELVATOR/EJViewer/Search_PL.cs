@@ -137,7 +137,7 @@ namespace GARDAREN.MELVATOR.EJViewer
       Regex reg = new Regex(Configuration.SearchRegExReceiptPattern, RegexOptions.CultureInvariant);
       // An item line has its name in group 1, before a " quantity x price" part such as "MLEKO 1 x
       // 2.50".
-      Regex reg1 = new Regex(@"(.*) \d x \d\.\d");
+      Regex reg1 = new Regex(@"(.*) \d+ x \d+\.\d");
       Match m;
 
       var lines = File.ReadAllLines(ejFileName.Name, Configuration.Encoding);

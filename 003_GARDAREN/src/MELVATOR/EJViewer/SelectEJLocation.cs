@@ -183,6 +183,12 @@ namespace GARDAREN.MELVATOR.EJViewer
 			if (!DriverConfig.usedEJ && !DriverConfig.CheckSdrvIniFileConfig(Driver.GetVersion()))
 			{
 				ShowDriverConfigForm();
+				// Closing them without saving returns to the selection, as in the loop below.
+				if (selectedLocation == WorkingType.Unknown)
+				{
+					TypeManager(selectedLocation);
+					return;
+				}
 			}
 
 			// Reopens the driver settings until firmware info can be read. Closing them without
@@ -233,6 +239,7 @@ namespace GARDAREN.MELVATOR.EJViewer
 			configForm.Closed += new EventHandler(DriverConfigForm_FormClosed);
 			configForm.ShowDialog();
 			configForm.Close();
+			configForm.Dispose();
 		}
 
 		private static void DriverConfigurationSaved()

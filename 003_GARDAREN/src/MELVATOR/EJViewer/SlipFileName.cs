@@ -20,8 +20,9 @@ namespace GARDAREN.MELVATOR.EJViewer
 
             int year, month, day, hour, minute, second;
             // Characters 4 to 17 of the file name are read as yyyyMMddHHmmss, with the name
-            // including its extension.
-            if (Int32.TryParse(withoutExt.Substring(4, 4), out year) &&
+            // including its extension; a shorter name is rejected.
+            if (withoutExt.Length >= 18 &&
+                Int32.TryParse(withoutExt.Substring(4, 4), out year) &&
                 Int32.TryParse(withoutExt.Substring(8, 2), out month) &&
                 Int32.TryParse(withoutExt.Substring(10, 2), out day) &&
                 Int32.TryParse(withoutExt.Substring(12, 2), out hour) &&

@@ -310,7 +310,7 @@ namespace GARDAREN.MELVATOR.EJViewer
             }
             catch (Exception ex)
             {
-                Common.AppController.HandleException(e.GetType(), ex);
+                Common.AppController.HandleException(ex.GetType(), ex);
             }
         }
 
@@ -452,7 +452,7 @@ namespace GARDAREN.MELVATOR.EJViewer
                                     objects = search.ByReceiptNum(fileInfo, Int32Data, receiptNumber, false);
                                     break;
                                 case SearchType.Text:
-                                    objects = search.ByText(fileInfo, textBoxSearchText.Text, false);
+                                    objects = search.ByText(fileInfo, (String)parameters.Data, false);
                                     break;
                                 case SearchType.Receipts:
                                     objects = search.GetAllList(fileInfo, isZReport);
@@ -549,8 +549,8 @@ namespace GARDAREN.MELVATOR.EJViewer
                     {
                         if (strDisp.ToLower().IndexOf("current.txt") != -1)
                         {
-                            // The current day's entry is labelled with the localized text; note
-                            // that the list key lookup elsewhere uses currentTxtKey.
+                            // The current day's entry is labelled with the localized text; its
+                            // item is named currentTxtKey below, for the lookup in FileListViewFinalize.
                             strDisp = currentTxtKey;
                             strDisp = Strings.CurrentDay;
                         }
@@ -571,7 +571,7 @@ namespace GARDAREN.MELVATOR.EJViewer
                     }
                     catch { } // ignore item empty error 'cause strDisp text already filled
 
-                    ListViewItem item = new ListViewItem(strDisp) { Tag = file };
+                    ListViewItem item = new ListViewItem(strDisp) { Tag = file, Name = EjFileName.IsCurrent(file) ? currentTxtKey : "" };
                     listView.Items.Add(item);
                 }
             }
@@ -737,10 +737,8 @@ namespace GARDAREN.MELVATOR.EJViewer
                 buttonTimeToday.Checked = true;
                 fromDate = oneDayDate;
                 tillDate = oneDayDate.AddDays(1);
+                SearchFunc(activeSearchType, textBoxSearchText.Text.Trim());
             }
-            // Unlike the other range buttons, this one searches even when validation fails,
-            // reusing the previous dates.
-            SearchFunc(activeSearchType, textBoxSearchText.Text.Trim());
         }
 
         private void buttonTimeWeek_Click(object sender, EventArgs e)
@@ -913,6 +911,7 @@ namespace GARDAREN.MELVATOR.EJViewer
 
                 textStyleTable = new ArrayList();
                 richTextBox.Clear();
+                SearchArray.Clear();
                 richTextBoxScrollBar.Enabled = false;
                 labelFoundCount.Enabled = buttonPrev.Enabled = buttonNext.Enabled = buttonFontDec.Enabled = buttonFontInc.Enabled = false;
                 labelFoundCount.Text = "";
@@ -1076,7 +1075,8 @@ namespace GARDAREN.MELVATOR.EJViewer
                     // first match in the text becomes result 1.
                     Tools.SortArrayList(ref SearchArray);
                     FindPosition = 0;
-                    ShowSearchResult(0, 0);
+                    if (SearchArray.Count > 0)
+                        ShowSearchResult(0, 0);
                 }));
             }
             catch (System.Threading.ThreadAbortException)
@@ -1306,7 +1306,7 @@ namespace GARDAREN.MELVATOR.EJViewer
 
             // nMax is basically count of pixels for vertical scroll
 
-            if (scrollInfo.nMax + scrollInfo.nPage > 120) // scroll further than 3 lines only
+            if (scrollInfo.nMax - scrollInfo.nPage > 120) // scroll further than 3 lines only
             {
                 scrollInfo.nPos = scrollInfo.nMax - scrollInfo.nPage - 120; // leave 3 lines at the end of the text for optics
 

@@ -223,7 +223,7 @@ namespace GARDAREN.MELVATOR.EJViewer
             }
             catch (Exception ex)
             {
-                AppController.HandleException(e.GetType(), ex);
+                AppController.HandleException(ex.GetType(), ex);
             }
         }
 
@@ -355,7 +355,7 @@ namespace GARDAREN.MELVATOR.EJViewer
                                     break;
                                 case SearchType.Text:
                                     // by text
-                                    list = search.ByText(fileName, textBoxSearchText.Text, false);
+                                    list = search.ByText(fileName, (string)parameters.Data, false);
                                     break;
                                 case SearchType.Receipts:
                                     // show all
@@ -466,7 +466,8 @@ namespace GARDAREN.MELVATOR.EJViewer
                 }
                 catch { };
 
-                ListViewItem item = new ListViewItem(filename);
+                // The current day's item is named currentTxtKey, for the lookup in FileListViewFinalize.
+                ListViewItem item = new ListViewItem(filename) { Name = EjFileName.IsCurrent(file) ? currentTxtKey : "" };
                 // The tag holds the full path; ShowTextFromFile combines it with LocalDirectory,
                 // and Path.Combine returns the second path unchanged when it is rooted.
                 item.Tag = file;
@@ -636,10 +637,8 @@ namespace GARDAREN.MELVATOR.EJViewer
                 this.buttonTimeToday.Checked = true;
                 this.fromDate = oneDayDate;
                 this.tillDate = oneDayDate.AddDays(true ? 1 : 0);
+                SearchFunc(activeSearchType, textBoxSearchText.Text.Trim());
             }
-            // Unlike the other range buttons, the search runs even when validation fails, with the
-            // previous range.
-            SearchFunc(activeSearchType, textBoxSearchText.Text.Trim());
         }
 
         private void buttonTimeWeek_Click(object sender, EventArgs e)
@@ -834,6 +833,7 @@ namespace GARDAREN.MELVATOR.EJViewer
                 // file are not applied to new content.
                 textStyleTable = new ArrayList();
                 richTextBox.Clear();
+                SearchArray.Clear();
                 
                 richTextBoxScrollBar.Enabled = false;
                 labelFoundCount.Enabled = buttonPrev.Enabled = buttonNext.Enabled = buttonFontDec.Enabled = buttonFontInc.Enabled = false;
@@ -976,13 +976,13 @@ namespace GARDAREN.MELVATOR.EJViewer
                         startPos = flags + textLength;
                     }
                 } while (flags != -1);
-                // Sorts the matches and selects the first. ShowSearchResult indexes into
-                // SearchArray, and the list is empty when nothing was found.
+                // Sorts the matches and selects the first, when anything was found.
                 this.BeginInvoke(new MethodInvoker(delegate()
                     {
                         Tools.SortArrayList(ref SearchArray);
                         FindPosition = 0;
-                        ShowSearchResult(0, 0);
+                        if (SearchArray.Count > 0)
+                            ShowSearchResult(0, 0);
                     }));
             }
             catch (ThreadAbortException)
@@ -1215,7 +1215,7 @@ namespace GARDAREN.MELVATOR.EJViewer
             GetScrollInfo(handle, 1, ref vert);
 
             // correct automatically
-            if (vert.nMax + vert.nPage > 120)
+            if (vert.nMax - vert.nPage > 120)
             {
                 // nMax - nPage - 120; for example, nMax 1000 and nPage 200 give a position of 680.
                 vert.nPos = vert.nMax - vert.nPage - 120;
