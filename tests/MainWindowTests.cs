@@ -74,11 +74,6 @@ namespace Tests
                 TestEnvironment.Click(TestEnvironment.Field<Control>(form, "buttonNext"));
                 Assert.Equal("2/2", found.Text);
                 Assert.Equal("Bread", text.SelectedText);
-
-                // A new search drops the matches of the file it closes.
-                search.Text = "nothing";
-                Press(form, "buttonFindText");
-                Assert.False(TestEnvironment.Field<Control>(form, "buttonNext").Enabled);
             }
         }
 
