@@ -6,6 +6,7 @@ using Common;
 using GARDAREN.MELVATOR.EJViewer;
 using GARDAREN.MELVATOR.SDRV;
 using Xunit;
+using Record = GARDAREN.MELVATOR.Common.Record;
 
 namespace Tests
 {
@@ -102,12 +103,12 @@ namespace Tests
         [Fact]
         public void RegisterRecordsReadBackTheirOwnLines()
         {
-            GARDAREN.MELVATOR.Common.Record record = new GARDAREN.MELVATOR.Common.Record();
+            Record record = new Record();
             record.SetInteger(0, 16);
             record.SetString(2, "A,B");
             Assert.Equal("16,,\"A,B\"", record.ToString());
 
-            GARDAREN.MELVATOR.Common.Record parsed = GARDAREN.MELVATOR.Common.Record.Parse(record.ToString());
+            Record parsed = Record.Parse(record.ToString());
             Assert.Equal(16, parsed.GetInteger(0));
             Assert.True(parsed.IsEmpty(1));
             Assert.Equal("A,B", parsed.GetString(2));
