@@ -21,10 +21,11 @@ namespace Tests
             string exe = typeof(MainForm).Assembly.Location;
             using (Process viewer = Run("mono", "\"" + exe + "\" /whatever -help /sync"))
             {
-                // The usage box is a window of its own; Return presses its OK button.
+                // The usage box is a window of its own; Return presses its OK button. It can take focus
+                // only once it is mapped.
                 try
                 {
-                    Process search = Run("timeout", "20 xdotool search --sync --name \"EJ Viewer Help\"");
+                    Process search = Run("timeout", "20 xdotool search --sync --onlyvisible --name \"EJ Viewer Help\"");
                     string window = search.StandardOutput.ReadLine();
                     Run("xdotool", "windowfocus --sync " + window + " key Return").WaitForExit();
                     Assert.True(viewer.WaitForExit(20000));
