@@ -258,10 +258,10 @@ namespace Common
 		{
 			// CRLF on every platform, since Load splits on CRLF only.
 			StringWriter sw = new StringWriter { NewLine = "\r\n" };
-			bool first = false;
+			bool sectionWritten = false;
 			foreach (string section in sectionList)
 			{
-				if (first)
+				if (sectionWritten)
 					sw.WriteLine();
 				sw.WriteLine("[{0}]", section);
 
@@ -269,11 +269,11 @@ namespace Common
 					if (saveKeysWithoutValue || kp.Value != null)
 						sw.WriteLine("{0} = {1}", kp.Key, kp.Value);
 
-				first = true;
+				sectionWritten = true;
 			}
 			fileContent = sw.ToString();
-			using (StreamWriter sr = new StreamWriter(filePath, false, encoding))
-				sr.Write(fileContent);
+			using (StreamWriter writer = new StreamWriter(filePath, false, encoding))
+				writer.Write(fileContent);
 		}
 
 		/// <summary>
@@ -292,9 +292,9 @@ namespace Common
 				using (StreamReader sr = new StreamReader(filePath, encoding))
 					fileContent = sr.ReadToEnd();
 			// Lines are split on CRLF only. A file with bare LF line endings is read as one line.
-			foreach (string linaStr in fileContent.Split(new[] { "\r\n" }, StringSplitOptions.None))
+			foreach (string rawLine in fileContent.Split(new[] { "\r\n" }, StringSplitOptions.None))
 			{
-				string line = linaStr;
+				string line = rawLine;
 				// Blank lines and lines whose first non-space character is '#' are skipped.
 				if (line == null || line.Trim().Length == 0 || line.Trim().StartsWith("#"))
 					continue;

@@ -132,12 +132,12 @@ namespace Common
         ~Logger()
         {
             // Flush and disconnect this instance's StreamWriter; the others belong to live loggers
-            foreach (StreamWriter streamWriter1 in streamWriters)
+            foreach (StreamWriter writer in streamWriters)
             {
-                if (streamWriter1 == streamWriter && streamWriter1 != null && streamWriter1.BaseStream.CanWrite)
+                if (writer == streamWriter && writer != null && writer.BaseStream.CanWrite)
                 {
-                    streamWriter1.Flush();
-                    streamWriter1.Close();
+                    writer.Flush();
+                    writer.Close();
                 }
             }
             streamWriters.Remove(streamWriter);

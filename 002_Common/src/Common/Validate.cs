@@ -175,10 +175,10 @@ namespace Common
 					errorText = Strings.Error_Validate_IpAddrressFormat;
 
 				// remove leading zeros from each byte (only at its start, so 300 stays 300)
-				Regex init = new Regex(@"\b[0]{1,2}(\d{1,2})");
-				string str = init.Replace(value, "${1}");
+				Regex leadingZeros = new Regex(@"\b[0]{1,2}(\d{1,2})");
+				string address = leadingZeros.Replace(value, "${1}");
 				IPAddress hostIPAddress;
-				if (!IPAddress.TryParse(str, out hostIPAddress))
+				if (!IPAddress.TryParse(address, out hostIPAddress))
 					errorText = Strings.Error_Validate_IpAddrressFormat;
 			}
 			finally
