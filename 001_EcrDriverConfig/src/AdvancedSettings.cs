@@ -19,12 +19,12 @@ private IContainer components;
 private FillRectangle fillRectangle2;
 private Label labelAdvancedSettingsSymbol;
 private Panel panelAdvancedSettings;
-private Label label_1;
-private Label label_6;
-private Label label_5;
-private Label label_4;
-private Label label_3;
-private Label label_2;
+private Label standardLogHintLabel;
+private Label ecrRecoveryTimeHintLabel;
+private Label responseMaxTimeHintLabel;
+private Label retryCountHintLabel;
+private Label ecrOperationMaxTimeHintLabel;
+private Label ecrCommMaxTimeHintLabel;
 private CheckBox standardLogCheckBox;
 private NumericUpDown ecrRecoveryTimeNumericUpDown;
 private NumericUpDown ecrCommMaxTimeNumericUpDown;
@@ -56,7 +56,7 @@ return (int)ecrCommMaxTimeNumericUpDown.Value;
 }
 set
 {
-ecrCommMaxTimeNumericUpDown.Value = (decimal)value;
+ecrCommMaxTimeNumericUpDown.Value = value;
 }
 }
 
@@ -68,7 +68,7 @@ return (int)ecrOperationMaxTimeNumericUpDown.Value;
 }
 set
 {
-ecrOperationMaxTimeNumericUpDown.Value = (decimal)value;
+ecrOperationMaxTimeNumericUpDown.Value = value;
 }
 }
 
@@ -80,7 +80,7 @@ return (int)retryCountNumericUpDown.Value;
 }
 set
 {
-retryCountNumericUpDown.Value = (decimal)value;
+retryCountNumericUpDown.Value = value;
 }
 }
 
@@ -92,7 +92,7 @@ return (int)responseMaxTimeNumericUpDown.Value;
 }
 set
 {
-responseMaxTimeNumericUpDown.Value = (decimal)value;
+responseMaxTimeNumericUpDown.Value = value;
 }
 }
 
@@ -104,7 +104,7 @@ return (int)ecrRecoveryTimeNumericUpDown.Value;
 }
 set
 {
-ecrRecoveryTimeNumericUpDown.Value = (decimal)value;
+ecrRecoveryTimeNumericUpDown.Value = value;
 }
 }
 
@@ -160,12 +160,12 @@ Label standardLogLabel;
 ComponentResourceManager resources = new ComponentResourceManager(typeof(AdvancedSettings));
 this.labelAdvancedSettingsSymbol = new Label();
 this.panelAdvancedSettings = new Panel();
-this.label_1 = new Label();
-this.label_6 = new Label();
-this.label_5 = new Label();
-this.label_4 = new Label();
-this.label_3 = new Label();
-this.label_2 = new Label();
+this.standardLogHintLabel = new Label();
+this.ecrRecoveryTimeHintLabel = new Label();
+this.responseMaxTimeHintLabel = new Label();
+this.retryCountHintLabel = new Label();
+this.ecrOperationMaxTimeHintLabel = new Label();
+this.ecrCommMaxTimeHintLabel = new Label();
 this.standardLogCheckBox = new CheckBox();
 this.ecrRecoveryTimeNumericUpDown = new NumericUpDown();
 this.ecrCommMaxTimeNumericUpDown = new NumericUpDown();
@@ -177,7 +177,7 @@ this.fillRectangle2 = new FillRectangle();
 standardLogLabel = new Label();
 Label ecrRecoveryTimeLabel = new Label();
 Label ecrCommMaxTimeLabel = new Label();
-Label label1 = new Label();
+Label retryCountLabel = new Label();
 Label ecrOperationMaxTimeLabel = new Label();
 Label responseMaxTimeLabel = new Label();
 this.panelAdvancedSettings.SuspendLayout();
@@ -203,10 +203,10 @@ ecrRecoveryTimeLabel.Name = "ecrRecoveryTimeLabel";
 resources.ApplyResources(ecrCommMaxTimeLabel, "ecrCommMaxTimeLabel");
 ecrCommMaxTimeLabel.Name = "ecrCommMaxTimeLabel";
 //
-// label1
+// retryCountLabel
 //
-resources.ApplyResources(label1, "label1");
-label1.Name = "label1";
+resources.ApplyResources(retryCountLabel, "retryCountLabel");
+retryCountLabel.Name = "retryCountLabel";
 //
 // ecrOperationMaxTimeLabel
 //
@@ -226,19 +226,19 @@ this.labelAdvancedSettingsSymbol.Click += new EventHandler(this.labelAdvancedSet
 //
 // panelAdvancedSettings
 //
-this.panelAdvancedSettings.Controls.Add(this.label_1);
-this.panelAdvancedSettings.Controls.Add(this.label_6);
-this.panelAdvancedSettings.Controls.Add(this.label_5);
-this.panelAdvancedSettings.Controls.Add(this.label_4);
-this.panelAdvancedSettings.Controls.Add(this.label_3);
-this.panelAdvancedSettings.Controls.Add(this.label_2);
+this.panelAdvancedSettings.Controls.Add(this.standardLogHintLabel);
+this.panelAdvancedSettings.Controls.Add(this.ecrRecoveryTimeHintLabel);
+this.panelAdvancedSettings.Controls.Add(this.responseMaxTimeHintLabel);
+this.panelAdvancedSettings.Controls.Add(this.retryCountHintLabel);
+this.panelAdvancedSettings.Controls.Add(this.ecrOperationMaxTimeHintLabel);
+this.panelAdvancedSettings.Controls.Add(this.ecrCommMaxTimeHintLabel);
 this.panelAdvancedSettings.Controls.Add(this.standardLogCheckBox);
 this.panelAdvancedSettings.Controls.Add(standardLogLabel);
 this.panelAdvancedSettings.Controls.Add(this.ecrRecoveryTimeNumericUpDown);
 this.panelAdvancedSettings.Controls.Add(ecrRecoveryTimeLabel);
 this.panelAdvancedSettings.Controls.Add(ecrCommMaxTimeLabel);
 this.panelAdvancedSettings.Controls.Add(this.ecrCommMaxTimeNumericUpDown);
-this.panelAdvancedSettings.Controls.Add(label1);
+this.panelAdvancedSettings.Controls.Add(retryCountLabel);
 this.panelAdvancedSettings.Controls.Add(ecrOperationMaxTimeLabel);
 this.panelAdvancedSettings.Controls.Add(this.retryCountNumericUpDown);
 this.panelAdvancedSettings.Controls.Add(this.ecrOperationMaxTimeNumericUpDown);
@@ -247,41 +247,41 @@ this.panelAdvancedSettings.Controls.Add(this.responseMaxTimeNumericUpDown);
 resources.ApplyResources(this.panelAdvancedSettings, "panelAdvancedSettings");
 this.panelAdvancedSettings.Name = "panelAdvancedSettings";
 //
-// label_1
+// standardLogHintLabel
 //
-resources.ApplyResources(this.label_1, "label_1");
-this.label_1.ForeColor = SystemColors.ControlDarkDark;
-this.label_1.Name = "label_1";
+resources.ApplyResources(this.standardLogHintLabel, "standardLogHintLabel");
+this.standardLogHintLabel.ForeColor = SystemColors.ControlDarkDark;
+this.standardLogHintLabel.Name = "standardLogHintLabel";
 //
-// label_6
+// ecrRecoveryTimeHintLabel
 //
-resources.ApplyResources(this.label_6, "label_6");
-this.label_6.ForeColor = SystemColors.ControlDarkDark;
-this.label_6.Name = "label_6";
+resources.ApplyResources(this.ecrRecoveryTimeHintLabel, "ecrRecoveryTimeHintLabel");
+this.ecrRecoveryTimeHintLabel.ForeColor = SystemColors.ControlDarkDark;
+this.ecrRecoveryTimeHintLabel.Name = "ecrRecoveryTimeHintLabel";
 //
-// label_5
+// responseMaxTimeHintLabel
 //
-resources.ApplyResources(this.label_5, "label_5");
-this.label_5.ForeColor = SystemColors.ControlDarkDark;
-this.label_5.Name = "label_5";
+resources.ApplyResources(this.responseMaxTimeHintLabel, "responseMaxTimeHintLabel");
+this.responseMaxTimeHintLabel.ForeColor = SystemColors.ControlDarkDark;
+this.responseMaxTimeHintLabel.Name = "responseMaxTimeHintLabel";
 //
-// label_4
+// retryCountHintLabel
 //
-resources.ApplyResources(this.label_4, "label_4");
-this.label_4.ForeColor = SystemColors.ControlDarkDark;
-this.label_4.Name = "label_4";
+resources.ApplyResources(this.retryCountHintLabel, "retryCountHintLabel");
+this.retryCountHintLabel.ForeColor = SystemColors.ControlDarkDark;
+this.retryCountHintLabel.Name = "retryCountHintLabel";
 //
-// label_3
+// ecrOperationMaxTimeHintLabel
 //
-resources.ApplyResources(this.label_3, "label_3");
-this.label_3.ForeColor = SystemColors.ControlDarkDark;
-this.label_3.Name = "label_3";
+resources.ApplyResources(this.ecrOperationMaxTimeHintLabel, "ecrOperationMaxTimeHintLabel");
+this.ecrOperationMaxTimeHintLabel.ForeColor = SystemColors.ControlDarkDark;
+this.ecrOperationMaxTimeHintLabel.Name = "ecrOperationMaxTimeHintLabel";
 //
-// label_2
+// ecrCommMaxTimeHintLabel
 //
-resources.ApplyResources(this.label_2, "label_2");
-this.label_2.ForeColor = SystemColors.ControlDarkDark;
-this.label_2.Name = "label_2";
+resources.ApplyResources(this.ecrCommMaxTimeHintLabel, "ecrCommMaxTimeHintLabel");
+this.ecrCommMaxTimeHintLabel.ForeColor = SystemColors.ControlDarkDark;
+this.ecrCommMaxTimeHintLabel.Name = "ecrCommMaxTimeHintLabel";
 //
 // standardLogCheckBox
 //
@@ -333,14 +333,14 @@ this.labelAdvancedSettings.Click += new EventHandler(this.labelAdvancedSettings_
 // fillRectangle2
 //
 resources.ApplyResources(this.fillRectangle2, "fillRectangle2");
-((Control)this.fillRectangle2).BackColor = SystemColors.ControlDark;
-((Control)this.fillRectangle2).Name = "fillRectangle2";
+this.fillRectangle2.BackColor = SystemColors.ControlDark;
+this.fillRectangle2.Name = "fillRectangle2";
 //
 // AdvancedSettings
 //
 resources.ApplyResources(this, "$this");
 this.AutoScaleMode = AutoScaleMode.Font;
-this.Controls.Add((Control)this.fillRectangle2);
+this.Controls.Add(this.fillRectangle2);
 this.Controls.Add(this.labelAdvancedSettingsSymbol);
 this.Controls.Add(this.panelAdvancedSettings);
 this.Controls.Add(this.labelAdvancedSettings);

@@ -48,11 +48,11 @@ namespace EcrDriverConfig
             }
         }
 
-        public static RegistryKey GetSoftwareRoot(string p)
+        public static RegistryKey GetSoftwareRoot(string subKeyPath)
         {
             // In a 64-bit process (IntPtr.Size 8) this opens the 32-bit view under Wow6432Node.
             string regKeyStr = IntPtr.Size == 8 ? @"Software\Wow6432Node" : @"Software";
-            return Registry.LocalMachine.OpenSubKey(regKeyStr + p);
+            return Registry.LocalMachine.OpenSubKey(regKeyStr + subKeyPath);
         }
 
         /// <summary>
@@ -82,8 +82,7 @@ namespace EcrDriverConfig
             else if (System.IO.File.Exists("C:\\MELVATOR\\sdrv_ej.exe"))
             {
                 ResetEcrDriverPathSettings();
-                string message = Strings.EcrDriver_UpdateCHDVFP;
-                MessageBox.Show(message, Strings.EcrDriver_Driver, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Strings.EcrDriver_UpdateCHDVFP, Strings.EcrDriver_Driver, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return null;
             }
 
@@ -105,16 +104,16 @@ namespace EcrDriverConfig
             #endregion
             
             #region // Chose manualy
-            FolderBrowserDialog saveFileDialog1 = new FolderBrowserDialog()
+            FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog()
             { 
                 Description = Strings.EcrDriver_SelectDriver, 
                 ShowNewFolderButton = false
             };
 
-            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+            if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
                 // The user picks a folder, and only a cmdFile inside it is accepted.
-                path = Path.Combine(saveFileDialog1.SelectedPath, cmdFile);
+                path = Path.Combine(folderBrowserDialog.SelectedPath, cmdFile);
                 if (System.IO.File.Exists(path))
                 {
                     SaveEcrDriverPathToSettings(path);
@@ -149,14 +148,13 @@ namespace EcrDriverConfig
         /// </summary>
         public static bool CheckSdrvIniFileConfig(string drvVersion)
         {
-            bool done = false;
+            bool incomplete = false;
             bool foundCommon = false;
             bool foundECR = false;
 
             // Example: "1.55 build" becomes "155 build", then the first word parses to 155. A
             // failed parse leaves 0.
-            string sDrvVersion = drvVersion.Replace(".", "");
-            Int32.TryParse(sDrvVersion.Split(' ')[0], out driverVersion);
+            Int32.TryParse(drvVersion.Replace(".", "").Split(' ')[0], out driverVersion);
 
             // driverVersion must be parsed first, because SdrvIniFilePath depends on it.
             string sdrvPath = Path.GetDirectoryName(SdrvIniFilePath);
@@ -189,29 +187,29 @@ namespace EcrDriverConfig
             if (!foundCommon)
             {
                 iniFile.CreateSection("Common");
-                done = true;
+                incomplete = true;
             }
 
             if (!foundECR)
             {
                 iniFile.CreateSection("ECR_1");
-                done = true;
+                incomplete = true;
             }
             else
             {
                 if (!iniFile.KeyExists("Common", "DefaultECR"))              
                 {
-                    done = true;                    
+                    incomplete = true;                    
                 }
                 else if (!iniFile.SectionExists("ECR_" + iniFile.GetValue("Common", "DefaultECR")))
                 {
-                    done = true;
+                    incomplete = true;
                 }                
             }
 
             iniFile.Save();
 
-            return !done;                 
+            return !incomplete;                 
         }
 
       public static string GetConnectedEcrDetails()
@@ -265,21 +263,21 @@ namespace EcrDriverConfig
           IniFile iniFile = new IniFile(SdrvIniFilePath);
           iniFile.Load(false);
 
-          int j = -1;
-          int d = iniFile.GetValueAsInt("Common", "DefaultECR", 1);
+          int position = -1;
+          int defaultEcr = iniFile.GetValueAsInt("Common", "DefaultECR", 1);
           foreach (string sectionName in iniFile.GetSectionNames())
           {
               if (sectionName != "Common" && sectionName.StartsWith("ECR_"))
               {
-                  j++;
+                  position++;
 
-                  int i = int.Parse(sectionName.Substring("ECR_".Length));
-                  if (i == d)
-                      return j;
+                  int ecrNumber = int.Parse(sectionName.Substring("ECR_".Length));
+                  if (ecrNumber == defaultEcr)
+                      return position;
               }
           }
 
-          return j;
+          return position;
       }
 
       public static int GetDefaultComPort()

@@ -104,7 +104,7 @@ namespace EcrDriverConfig
             commonSettings.DbgErrorLog = iniFile.GetValueAsInt(sectionName, "DbgErrorLog", 0);
             commonSettings.Delimiter = iniFile.GetValue(sectionName, "Delimiter", ",");
             // Any nonzero value in the file counts as checked.
-            commonSettings.IgnoreDuplicates = (iniFile.GetValueAsInt(sectionName, "IgnoreDuplicates", 0) == 0 ? 0 : 1) == 1;
+            commonSettings.IgnoreDuplicates = iniFile.GetValueAsInt(sectionName, "IgnoreDuplicates", 0) != 0;
             advancedSettings = commonSettings.AdvancedSettings;
          }
          
@@ -121,9 +121,8 @@ namespace EcrDriverConfig
 
          if (advancedSettings != null)
          {
-            advancedSettings.StandardLog = (iniFile.GetValueAsInt(sectionName, "StandardLog", 1) == 0 ? 0 : 1) == 1;
-            int def = (iniFile.KeyExists(sectionName, "ComNumber") ? 0 : 0);
-            advancedSettings.EcrCommMaxTime = iniFile.GetValueAsInt(sectionName, "EcrCommMaxTime", def);
+            advancedSettings.StandardLog = iniFile.GetValueAsInt(sectionName, "StandardLog", 1) != 0;
+            advancedSettings.EcrCommMaxTime = iniFile.GetValueAsInt(sectionName, "EcrCommMaxTime", 0);
             advancedSettings.EcrOperationMaxTime = iniFile.GetValueAsInt(sectionName, "EcrOperationMaxTime", 0);
             advancedSettings.RetryCount = iniFile.GetValueAsInt(sectionName, "RetryCount", 0);
             advancedSettings.ResponseMaxTime = iniFile.GetValueAsInt(sectionName, "ResponseMaxTime", 0);
@@ -134,7 +133,7 @@ namespace EcrDriverConfig
       private void SetRemoveButton()
       {
          // In EJ mode the constructor has disabled it for good.
-         buttonRemoveSection.Enabled = (tabControl.TabCount == minTabCount ? false : true) && !DriverConfig.usedEJ;
+         buttonRemoveSection.Enabled = tabControl.TabCount != minTabCount && !DriverConfig.usedEJ;
       }
 
       private void buttonCancel_Click(object sender, EventArgs e)
@@ -210,8 +209,7 @@ namespace EcrDriverConfig
             if (advancedSettings != null)
             {
                iniFile.SetValue(sectionName, "StandardLog", advancedSettings.StandardLog ? 1 : 0, 1);
-               int def = (iniFile.KeyExists(sectionName, "ComNumber") ? 0 : 0);
-               iniFile.SetValue(sectionName, "EcrCommMaxTime", advancedSettings.EcrCommMaxTime, def);
+               iniFile.SetValue(sectionName, "EcrCommMaxTime", advancedSettings.EcrCommMaxTime, 0);
                iniFile.SetValue(sectionName, "EcrOperationMaxTime", advancedSettings.EcrOperationMaxTime, 0);
                iniFile.SetValue(sectionName, "RetryCount", advancedSettings.RetryCount, 0);
                iniFile.SetValue(sectionName, "ResponseMaxTime", advancedSettings.ResponseMaxTime, 0);

@@ -45,7 +45,7 @@ return (int)comNumberNumericUpDown.Value;
 }
 set
 {
-comNumberNumericUpDown.Value = (decimal)value;
+comNumberNumericUpDown.Value = value;
 }
 }
 
@@ -84,7 +84,7 @@ return (int)tcpPortNumericUpDown.Value;
 }
 set
 {
-tcpPortNumericUpDown.Value = (decimal)value;
+tcpPortNumericUpDown.Value = value;
 }
 }
 
@@ -133,7 +133,7 @@ private void EnteredDataChanged(object sender, EventArgs e)
 // Each control is marked when it differs from its default: 0, empty, 2000, empty, "baud=38400".
 Tools.MarkControlAsChanged(comNumberNumericUpDown, (comNumberNumericUpDown.Value != 0m));
 Tools.MarkControlAsChanged(ipAddressTextBox, (ipAddressTextBox.Text != ""));
-Tools.MarkControlAsChanged(tcpPortNumericUpDown, ((decimal) 2000 != tcpPortNumericUpDown.Value));
+Tools.MarkControlAsChanged(tcpPortNumericUpDown, (2000 != tcpPortNumericUpDown.Value));
 Tools.MarkControlAsChanged(passwordTextEdit, (passwordTextEdit.Text != ""));
 Tools.MarkControlAsChanged(comSettingsTextEdit, (comSettingsTextEdit.Text != "baud=38400"));
 
@@ -150,7 +150,7 @@ private void ipAddressTextBox_Validating(object sender, CancelEventArgs e)
 if (comNumberNumericUpDown.Value == 0m && !string.IsNullOrEmpty(ipAddressTextBox.Text))
 Common.Validate.IpAddress(ipAddressTextBox.Text, true, sender, e, errorProvider);
 else
-errorProvider.SetError((Control)sender, (string)null);
+errorProvider.SetError((Control)sender, null);
 }
 
 private void tcpPortNumericUpDown_Validating(object sender, CancelEventArgs e)
@@ -158,15 +158,15 @@ private void tcpPortNumericUpDown_Validating(object sender, CancelEventArgs e)
 if (comNumberNumericUpDown.Value == 0m)
 Common.Validate.Integer(tcpPortNumericUpDown.Value.ToString(), 0L, 65535L, sender, e, errorProvider);
 else
-errorProvider.SetError((Control)sender, (string)null);
+errorProvider.SetError((Control)sender, null);
 }
 
 private void passwordTextEdit_Validating(object sender, CancelEventArgs e)
 {
 if (comNumberNumericUpDown.Value == 0m)
-Common.Validate.Text(passwordTextEdit.Text, false, 1, 64, (string)null, sender, e, errorProvider);
+Common.Validate.Text(passwordTextEdit.Text, false, 1, 64, null, sender, e, errorProvider);
 else
-errorProvider.SetError((Control)sender, (string)null);
+errorProvider.SetError((Control)sender, null);
 }
 
 protected override void Dispose(bool disposing)
@@ -293,9 +293,9 @@ this.advancedSettings1.StandardLog = false;
 //
 // fillRectangle1
 //
-((Control)this.fillRectangle1).BackColor = SystemColors.ControlDark;
+this.fillRectangle1.BackColor = SystemColors.ControlDark;
 resources.ApplyResources(this.fillRectangle1, "fillRectangle1");
-((Control)this.fillRectangle1).Name = "fillRectangle1";
+this.fillRectangle1.Name = "fillRectangle1";
 //
 // StandartSettings
 //
@@ -306,7 +306,7 @@ this.Controls.Add(this.advancedSettings1);
 this.Controls.Add(this.passwordTextEdit);
 this.Controls.Add(this.comSettingsTextEdit);
 this.Controls.Add(this.comSettingsLabel);
-this.Controls.Add((Control)this.fillRectangle1);
+this.Controls.Add(this.fillRectangle1);
 this.Controls.Add(this.ipAddressTextBox);
 this.Controls.Add(this.passwordLabel);
 this.Controls.Add(this.tcpPortNumericUpDown);
