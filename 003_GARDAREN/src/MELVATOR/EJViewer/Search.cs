@@ -33,13 +33,13 @@ namespace GARDAREN.MELVATOR.EJViewer
         /// <summary>
         /// レシート番号で、ファイル単位で検索
         /// </summary>
-        public virtual List<string[]> ByReceiptNum(EjFileName ejFileName, int number1, int number2, bool isZReport)
+        public virtual List<string[]> ByReceiptNum(EjFileName ejFileName, int minNumber, int maxNumber, bool isZReport)
         {
             var list = new List<string[]>();
             var regex = new Regex(Configuration.SearchRegExReceiptPattern, RegexOptions.CultureInvariant);
             Match m;
             int i;
-            bool getIt;
+            bool listed;
             string[] arr;
 
             foreach (string line in File.ReadAllLines(ejFileName.Name, Configuration.Encoding))
@@ -50,9 +50,9 @@ namespace GARDAREN.MELVATOR.EJViewer
                     // A number that fails to parse leaves i at 0, so it only matches a range that
                     // includes 0.
                     int.TryParse(m.Groups[1].Value, out i);
-                    // Both bounds are inclusive; if number1 is greater than number2, nothing
+                    // Both bounds are inclusive; if minNumber is greater than maxNumber, nothing
                     // matches.
-                    if (i >= number1 && i <= number2)
+                    if (i >= minNumber && i <= maxNumber)
                     {
                         // Text is static, so matched strings from every file searched are gathered
                         // in one list, each stored once.
@@ -62,7 +62,7 @@ namespace GARDAREN.MELVATOR.EJViewer
                         }
 
                         // 同じファイル名があったら、2つめ以降は追加しない
-                        getIt = false;
+                        listed = false;
                         arr = ForList(ejFileName);
                         // Every matching line in a file builds the same row, so the file name
                         // decides whether it is already listed.
@@ -70,11 +70,11 @@ namespace GARDAREN.MELVATOR.EJViewer
                         {
                             if (al[0] == arr[0])
                             {
-                                getIt = true;
+                                listed = true;
                             }
                         }
 
-                        if (!getIt)
+                        if (!listed)
                         {
                             list.Add(arr);
                         }
@@ -100,11 +100,11 @@ namespace GARDAREN.MELVATOR.EJViewer
             throw new Exception("This search method is not allowed");
         }
 
-        public virtual bool CheckDateTime(EjFileName ejFileName, DateTime dateTime1, DateTime dateTime2)
+        public virtual bool CheckDateTime(EjFileName ejFileName, DateTime fromDate, DateTime tillDate)
         {
             Regex regex;
             Match match;
-            DateTime d;
+            DateTime lineTime;
 
             // Any read or parse failure, such as a line not fitting the date and time patterns,
             // makes the whole file count as not matching.
@@ -112,7 +112,7 @@ namespace GARDAREN.MELVATOR.EJViewer
             {
                 // The date-only check skips reading files whose date is outside the range; the end
                 // day counts in full.
-                if (ejFileName.Date >= dateTime1.Date && ejFileName.Date <= dateTime2.Date)
+                if (ejFileName.Date >= fromDate.Date && ejFileName.Date <= tillDate.Date)
                 {
                     // 正規表現はループの外で一度だけ作る
                     regex = new Regex(Configuration.SearchRegExDatePattern);
@@ -121,10 +121,10 @@ namespace GARDAREN.MELVATOR.EJViewer
                         match = regex.Match(line);
                         if (match.Groups.Count > 1)
                         {
-                            d = DateTime.ParseExact(match.Groups[1].Value + " " + match.Groups[2].Value,
+                            lineTime = DateTime.ParseExact(match.Groups[1].Value + " " + match.Groups[2].Value,
                                 Configuration.DatePattern + " " + Configuration.TimePattern, null);
                             // Both bounds are inclusive and include the time.
-                            if (d >= dateTime1 && d <= dateTime2)
+                            if (lineTime >= fromDate && lineTime <= tillDate)
                             {
                                 return true;
                             }

@@ -12,12 +12,12 @@ namespace GARDAREN.MELVATOR.EJViewer
   /// </summary>
   internal class Search_PL : Search
   {
-    public override List<string[]> ByReceiptNum(EjFileName ejFileName, int number1, int number2, bool isZReport)
+    public override List<string[]> ByReceiptNum(EjFileName ejFileName, int minNumber, int maxNumber, bool isZReport)
     {
       const RegexOptions regexOptions = RegexOptions.CultureInvariant;
 
-      string[] ok = null;
-      List<string[]> lsok = new List<string[]>();
+      string[] candidate = null;
+      List<string[]> found = new List<string[]>();
       // Group 1 of the pattern holds the date and group 2 the receipt or report number.
       Regex reg = new Regex(isZReport ? Configuration.SearchRegExZReportPattern : Configuration.SearchRegExReceiptPattern, regexOptions);
       Match m;
@@ -33,9 +33,9 @@ namespace GARDAREN.MELVATOR.EJViewer
           // An unparsable number leaves receipt at 0, which only matches when the range includes
           // 0.
           int.TryParse(m.Groups[2].ToString(), out receipt);
-          if (receipt >= number1 && receipt <= number2)
+          if (receipt >= minNumber && receipt <= maxNumber)
           {
-            ok = ForList(m.Groups[1].ToString(), receipt, isZReport);
+            candidate = ForList(m.Groups[1].ToString(), receipt, isZReport);
 
             // A Z report is taken as soon as its number line matches; a receipt waits until its
             // "PARAGON FISKALNY" line confirms it.
@@ -46,35 +46,35 @@ namespace GARDAREN.MELVATOR.EJViewer
                 Search.Text.Add(line);
               }
 
-              lsok.Add(ok);
-              ok = null;
+              found.Add(candidate);
+              candidate = null;
             }
           }
         }
-        else if (!isZReport && ok != null && new Regex("[^A-Z]").Replace(line, String.Empty) == "PARAGONFISKALNY")
+        else if (!isZReport && candidate != null && new Regex("[^A-Z]").Replace(line, String.Empty) == "PARAGONFISKALNY")
         {
-          if (!Search.Text.Contains(Configuration.ReceiptPattern + ok[1]))
+          if (!Search.Text.Contains(Configuration.ReceiptPattern + candidate[1]))
           {
-            Search.Text.Add(Configuration.ReceiptPattern + ok[1]);
+            Search.Text.Add(Configuration.ReceiptPattern + candidate[1]);
           }
 
-          lsok.Add(ok);
-          ok = null;
+          found.Add(candidate);
+          candidate = null;
         }
-        else if (isZReport && ok == null && line.Contains("RAPORT FISKALNY DOBOWY"))
+        else if (isZReport && candidate == null && line.Contains("RAPORT FISKALNY DOBOWY"))
         {
-            ok = new string[0];
+            candidate = new string[0];
         }
       }
 
-      return lsok;
+      return found;
     }
 
     public override List<string[]> ByTax(EjFileName ejFileName, string tax)
     {
-      string[] ok = null;
-      bool b = false;
-      List<string[]> lsok = new List<string[]>();
+      string[] candidate = null;
+      bool afterHeader = false;
+      List<string[]> found = new List<string[]>();
       Regex reg = new Regex(Configuration.SearchRegExReceiptPattern, RegexOptions.CultureInvariant);
       Match m;
 
@@ -91,53 +91,53 @@ namespace GARDAREN.MELVATOR.EJViewer
           // starts a candidate.
           if (receipt > 0)
           {
-            ok = ForList(m.Groups[1].ToString(), receipt);
+            candidate = ForList(m.Groups[1].ToString(), receipt);
             // The flag resets for each new receipt, so tax lines are only checked after that
             // receipt's "PARAGON FISKALNY" header.
-            b = false;
+            afterHeader = false;
           }
         }
-        else if (ok != null && new Regex("[^A-Z]").Replace(line, String.Empty) == "PARAGONFISKALNY")
+        else if (candidate != null && new Regex("[^A-Z]").Replace(line, String.Empty) == "PARAGONFISKALNY")
         {
-          b = true;
+          afterHeader = true;
         }
-        else if (ok != null)
+        else if (candidate != null)
         {
-          if (b)
+          if (afterHeader)
           {
             if (line.StartsWith("SP.OP. " + tax))
             {
               // Search.Text is replaced, not appended, so it holds only the last tax label found.
               Search.Text = new List<string> { "SP.OP. " + tax };
-              b = false;
-              lsok.Add(ok);
-              // Clearing ok ends the receipt, so each receipt is added at most once even if both
-              // tax lines match.
-              ok = null;
+              afterHeader = false;
+              found.Add(candidate);
+              // Clearing candidate ends the receipt, so each receipt is added at most once even if
+              // both tax lines match.
+              candidate = null;
             }
             else if (line.StartsWith("SP.ZW. " + tax))
             {
               Search.Text = new List<string> { "SP.ZW. " + tax };
-              b = false;
-              lsok.Add(ok);
-              ok = null;
+              afterHeader = false;
+              found.Add(candidate);
+              candidate = null;
             }
           }
         }
       }
 
-      return lsok;
+      return found;
     }
 
     public override List<string[]> ByPLU(EjFileName ejFileName, string plu)
     {
-      string[] ok = null;
-      bool b = false;
-      List<string[]> lsok = new List<string[]>();
+      string[] candidate = null;
+      bool afterHeader = false;
+      List<string[]> found = new List<string[]>();
       Regex reg = new Regex(Configuration.SearchRegExReceiptPattern, RegexOptions.CultureInvariant);
       // An item line has its name in group 1, before a " quantity x price" part such as "MLEKO 1 x
       // 2.50".
-      Regex reg1 = new Regex(@"(.*) \d+ x \d+\.\d");
+      Regex itemRegex = new Regex(@"(.*) \d+ x \d+\.\d");
       Match m;
 
       var lines = File.ReadAllLines(ejFileName.Name, Configuration.Encoding);
@@ -151,33 +151,33 @@ namespace GARDAREN.MELVATOR.EJViewer
           int.TryParse(m.Groups[2].ToString(), out receipt);
           if (receipt > 0)
           {
-            ok = ForList(m.Groups[1].ToString(), receipt);
-            b = false;
+            candidate = ForList(m.Groups[1].ToString(), receipt);
+            afterHeader = false;
           }
         }
-        else if (ok != null && new Regex("[^A-Z]").Replace(line, String.Empty) == "PARAGONFISKALNY")
+        else if (candidate != null && new Regex("[^A-Z]").Replace(line, String.Empty) == "PARAGONFISKALNY")
         {
-          b = true;
+          afterHeader = true;
         }
-        else if (ok != null)
+        else if (candidate != null)
         {
-          if (b)
+          if (afterHeader)
           {
-            var m1 = reg1.Match(line);
-            if (m1.Success)
+            var itemMatch = itemRegex.Match(line);
+            if (itemMatch.Success)
             {
-              if (m1.Groups[1].Value.Contains(plu))
+              if (itemMatch.Groups[1].Value.Contains(plu))
               {
                 if (!Search.Text.Contains(line))
                 {
                   Search.Text.Add(line);
                 }
 
-                // ok stays set after a match, so later item lines of the same receipt can match
-                // again; this check keeps one entry per receipt.
-                if (!lsok.Contains(ok))
+                // candidate stays set after a match, so later item lines of the same receipt can
+                // match again; this check keeps one entry per receipt.
+                if (!found.Contains(candidate))
                 {
-                  lsok.Add(ok);
+                  found.Add(candidate);
                 }
               }
             }
@@ -185,18 +185,18 @@ namespace GARDAREN.MELVATOR.EJViewer
         }
       }
 
-      return lsok;
+      return found;
     }
 
-    public override bool CheckDateTime(EjFileName ejFileName, DateTime dateTime1, DateTime dateTime2)
+    public override bool CheckDateTime(EjFileName ejFileName, DateTime fromDate, DateTime tillDate)
     {
       try
       {
         // Only the dates are compared first, so any file dated inside the range is opened and its
         // lines checked by time.
-        if (ejFileName.Date >= dateTime1.Date && ejFileName.Date <= dateTime2.Date)
+        if (ejFileName.Date >= fromDate.Date && ejFileName.Date <= tillDate.Date)
         {
-          DateTime dTm = new DateTime();
+          DateTime receiptTime = new DateTime();
 
           Regex reg = new Regex(Configuration.SearchRegExReceiptPattern);
           Match m;
@@ -208,14 +208,14 @@ namespace GARDAREN.MELVATOR.EJViewer
             m = reg.Match(line);
             if (m.Groups.Count > 1)
             {
-              // dTm is still default (year 1) until the first receipt date is parsed; after that,
-              // lines are parsed as times.
-              if (dTm.Year < 2000)
+              // receiptTime is still default (year 1) until the first receipt date is parsed; after
+              // that, lines are parsed as times.
+              if (receiptTime.Year < 2000)
               {
-                dTm = DateTime.ParseExact(m.Groups[1].ToString(), Configuration.DatePattern, null);
-                // AddDays(1) lets a date at midnight still match a dateTime1 later on that same
+                receiptTime = DateTime.ParseExact(m.Groups[1].ToString(), Configuration.DatePattern, null);
+                // AddDays(1) lets a date at midnight still match a fromDate later on that same
                 // day.
-                if ((dTm.AddDays(1) >= dateTime1) && (dTm <= dateTime2))
+                if ((receiptTime.AddDays(1) >= fromDate) && (receiptTime <= tillDate))
                 {
                   // Once the date falls in range, the pattern switches to the time pattern for the
                   // remaining lines.
@@ -225,8 +225,8 @@ namespace GARDAREN.MELVATOR.EJViewer
               else
               {
                 // A time line holds no date, so it takes the date of the receipt found before it.
-                dTm = dTm.Date + DateTime.ParseExact(m.Groups[1].ToString(), Configuration.TimePattern, null).TimeOfDay;
-                if ((dTm >= dateTime1) && (dTm <= dateTime2))
+                receiptTime = receiptTime.Date + DateTime.ParseExact(m.Groups[1].ToString(), Configuration.TimePattern, null).TimeOfDay;
+                if ((receiptTime >= fromDate) && (receiptTime <= tillDate))
                 {
                   return true;
                 }
@@ -244,8 +244,8 @@ namespace GARDAREN.MELVATOR.EJViewer
 
     public override List<string[]> GetAllList(EjFileName ejFileName, bool isZReport)
     {
-      string[] ok = null;
-      List<string[]> lsok = new List<string[]>();
+      string[] candidate = null;
+      List<string[]> found = new List<string[]>();
       Regex reg = new Regex(isZReport ? Configuration.SearchRegExZReportPattern : Configuration.SearchRegExReceiptPattern, RegexOptions.CultureInvariant);
       Match m;
 
@@ -260,7 +260,7 @@ namespace GARDAREN.MELVATOR.EJViewer
           int.TryParse(m.Groups[2].ToString(), out receipt);
           if (receipt > 0)
           {
-            ok = ForList(m.Groups[1].ToString(), receipt, isZReport);
+            candidate = ForList(m.Groups[1].ToString(), receipt, isZReport);
             if (isZReport)
             {
               if (!Search.Text.Contains(line))
@@ -268,28 +268,28 @@ namespace GARDAREN.MELVATOR.EJViewer
                 Search.Text.Add(line);
               }
 
-              lsok.Add(ok);
-              ok = null;
+              found.Add(candidate);
+              candidate = null;
             }
           }
         }
-        else if (!isZReport && ok != null && new Regex("[^A-Z]").Replace(line, String.Empty) == "PARAGONFISKALNY")
+        else if (!isZReport && candidate != null && new Regex("[^A-Z]").Replace(line, String.Empty) == "PARAGONFISKALNY")
         {
-          if (!Search.Text.Contains(Configuration.ReceiptPattern + ok[1]))
+          if (!Search.Text.Contains(Configuration.ReceiptPattern + candidate[1]))
           {
-            Search.Text.Add(Configuration.ReceiptPattern + ok[1]);
+            Search.Text.Add(Configuration.ReceiptPattern + candidate[1]);
           }
           
-          lsok.Add(ok);
-          ok = null;
+          found.Add(candidate);
+          candidate = null;
         }
-        else if (isZReport && ok == null && line.Contains("RAPORT FISKALNY DOBOWY"))
+        else if (isZReport && candidate == null && line.Contains("RAPORT FISKALNY DOBOWY"))
         {
-            ok = new String[0];
+            candidate = new String[0];
         }
       }
 
-      return lsok;
+      return found;
     }
 
     private static string[] ForList(string date, int receipt)
@@ -300,11 +300,10 @@ namespace GARDAREN.MELVATOR.EJViewer
     private static string[] ForList(string date, int receipt, bool isZReport)
     {
       string[] s = new string[2];
-      const string Empty = "";
       s[0] = date;
       // Builds a format like "{0}{1:D6}" from the configured length, so receipt 42 becomes
       // "000042"; Polish Z reports get a leading space.
-      s[1] = String.Format(String.Format("{{0}}{{1:D{0}}}", isZReport ? Configuration.ZReportNumberLength : Configuration.ReceiptNumberLength), Configuration.isPoland && isZReport != false ? " " : Empty, receipt);
+      s[1] = String.Format(String.Format("{{0}}{{1:D{0}}}", isZReport ? Configuration.ZReportNumberLength : Configuration.ReceiptNumberLength), Configuration.isPoland && isZReport ? " " : String.Empty, receipt);
       return s;
     }
   }
