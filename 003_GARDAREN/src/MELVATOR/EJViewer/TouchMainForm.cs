@@ -383,7 +383,6 @@ namespace GARDAREN.MELVATOR.EJViewer
 
                 try
                 {
-                    int Int32Data = 0;
                     int receiptNumber = 0;
                     if (useDate)
                     {
@@ -401,17 +400,16 @@ namespace GARDAREN.MELVATOR.EJViewer
                         case SearchType.Number:
                             // A number that does not fit in Int32 shows the empty-list message
                             // even though the check in ValidateSearchParams accepted it as Int64.
-                            if (!Int32.TryParse((String)parameters.Data, out Int32Data))
+                            if (!Int32.TryParse((String)parameters.Data, out receiptNumber))
                             {
                                 listView_AddEmptyMsg(this.listViewFiles);
                                 return;
                             }
-                            receiptNumber = Int32Data;
                             break;
                         case SearchType.Text:
-                            List<String> strSerch = new List<string>();
-                            strSerch.Add(((String)parameters.Data).ToLower());
-                            Search.Text = strSerch;
+                            List<String> searchTexts = new List<string>();
+                            searchTexts.Add(((String)parameters.Data).ToLower());
+                            Search.Text = searchTexts;
                             break;
                     }
 
@@ -449,7 +447,7 @@ namespace GARDAREN.MELVATOR.EJViewer
                             switch (parameters.Type)
                             {
                                 case SearchType.Number:
-                                    objects = search.ByReceiptNum(fileInfo, Int32Data, receiptNumber, false);
+                                    objects = search.ByReceiptNum(fileInfo, receiptNumber, receiptNumber, false);
                                     break;
                                 case SearchType.Text:
                                     objects = search.ByText(fileInfo, (String)parameters.Data, false);
@@ -646,16 +644,13 @@ namespace GARDAREN.MELVATOR.EJViewer
 
         private void progressPanelTimer_Tick(object sender, EventArgs e)
         {
-            MethodInvoker showCode = null;
             if (this.InvokeRequired)
             {
-                if (showCode == null)
-                    showCode = () =>
-                        {
-                            this.panelProgress.Visible = true;
-                            this.panelProgress.Refresh();
-                        };
-                this.BeginInvoke(showCode);
+                this.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        this.panelProgress.Visible = true;
+                        this.panelProgress.Refresh();
+                    }));
             }
             else
             {
@@ -1057,10 +1052,10 @@ namespace GARDAREN.MELVATOR.EJViewer
                 do
                 {
                     // Call the richTextBox.Find via BeginInvoke synchronously:
-                    FindNextRichTextHandler c = FindNextRichText;
-                    IAsyncResult a = this.BeginInvoke(c, new object[] { text, startPos, Thread.CurrentThread });
-                    a.AsyncWaitHandle.WaitOne();
-                    pos = (int)this.EndInvoke(a);
+                    FindNextRichTextHandler findNext = FindNextRichText;
+                    IAsyncResult asyncResult = this.BeginInvoke(findNext, new object[] { text, startPos, Thread.CurrentThread });
+                    asyncResult.AsyncWaitHandle.WaitOne();
+                    pos = (int)this.EndInvoke(asyncResult);
                     if (pos != -1)
                     {
                         // The search restarts after the whole match, so overlapping occurrences
@@ -1200,8 +1195,8 @@ namespace GARDAREN.MELVATOR.EJViewer
                 // 24 is used only if the header window's size cannot be read.
                 int headerHeight = 24; //header height
                 RECT rect;
-                IntPtr a = SendMessage(listViewFiles.Handle, LVM_GETHEADER, IntPtr.Zero, IntPtr.Zero);
-                if (GetWindowRect(new HandleRef(null, a), out rect))
+                IntPtr header = SendMessage(listViewFiles.Handle, LVM_GETHEADER, IntPtr.Zero, IntPtr.Zero);
+                if (GetWindowRect(new HandleRef(null, header), out rect))
                 {
                     headerHeight = rect.Bottom - rect.Top;
                 }
@@ -1236,10 +1231,10 @@ namespace GARDAREN.MELVATOR.EJViewer
             // The position is packed into the high word of wParam, so a negative value would
             // corrupt the message and is ignored.
             if (e.NewValue < 0) return;
-            uint NewValue = (uint)e.NewValue;
-            NewValue = NewValue << 16;
-            uint resized = (uint)((uint)SB_THUMBPOSITION | (uint)NewValue);
-            SendMessage(richTextBox.Handle, WM_VSCROLL, new IntPtr((long)resized), new IntPtr(0));
+            uint position = (uint)e.NewValue;
+            position = position << 16;
+            uint wParam = SB_THUMBPOSITION | position;
+            SendMessage(richTextBox.Handle, WM_VSCROLL, new IntPtr(wParam), new IntPtr(0));
         }
 
         private void richTextBox_Enter(object sender, EventArgs e)
@@ -1400,8 +1395,8 @@ namespace GARDAREN.MELVATOR.EJViewer
                 // The WM_VSCROLL wParam carries the scroll code in the low word and the position
                 // in the high word, so a position of 300 gives 5 + 0x10000 * 300. Only positions
                 // that fit in 16 bits arrive intact.
-                IntPtr wParam1 = new IntPtr(SB_THUMBTRACK + 0x10000 * scrollInfo.nPos);
-                SendMessage(handle, WM_VSCROLL, wParam1, lParam);
+                IntPtr wParam = new IntPtr(SB_THUMBTRACK + 0x10000 * scrollInfo.nPos);
+                SendMessage(handle, WM_VSCROLL, wParam, lParam);
             }
         }
     }

@@ -200,7 +200,7 @@ namespace GARDAREN.MELVATOR.EJViewer
 
                 buttonTimeToday.Checked = true;
                 oneDayDate = DateTime.Today;
-                fromDate = oneDayDate; tillDate = oneDayDate.AddDays(true ? 1 : 0);
+                fromDate = oneDayDate; tillDate = oneDayDate.AddDays(1);
 
                 keyboardControl.CurrentControl = textBoxSearchText;
                 keyboardControl.ReturnToPosMsg = Strings.Keyboard_ReturnToPos;
@@ -287,7 +287,6 @@ namespace GARDAREN.MELVATOR.EJViewer
                 {
                     // local dir files
                     int number = 0;
-                    int reportNumber = 0;
                     if (useDate)
                     {
                         if (!fromDate.HasValue || !tillDate.HasValue) throw new Exception("Dates should be selected");
@@ -308,15 +307,14 @@ namespace GARDAREN.MELVATOR.EJViewer
                                 listView_AddEmptyMsg(listViewFiles);
                                 return;
                             }
-                            reportNumber = number;
                             break;
                         case SearchType.Text:
-                            List<string> cur = new List<string>();
+                            List<string> searchTexts = new List<string>();
                             // The lower-cased term is kept in the static Search.Text, which
                             // ShowTextFromFile later reads to highlight matches in the opened
                             // file.
-                            cur.Add(((string)parameters.Data).ToLower());
-                              Search.Text = cur;
+                            searchTexts.Add(((string)parameters.Data).ToLower());
+                              Search.Text = searchTexts;
                             break;
                     }
 
@@ -351,7 +349,7 @@ namespace GARDAREN.MELVATOR.EJViewer
                             {
                                 case SearchType.Number:
                                     // by num
-                                    list = search.ByReceiptNum(fileName, number, reportNumber, false);
+                                    list = search.ByReceiptNum(fileName, number, number, false);
                                     break;
                                 case SearchType.Text:
                                     // by text
@@ -636,7 +634,7 @@ namespace GARDAREN.MELVATOR.EJViewer
             {
                 this.buttonTimeToday.Checked = true;
                 this.fromDate = oneDayDate;
-                this.tillDate = oneDayDate.AddDays(true ? 1 : 0);
+                this.tillDate = oneDayDate.AddDays(1);
                 SearchFunc(activeSearchType, textBoxSearchText.Text.Trim());
             }
         }
@@ -646,7 +644,7 @@ namespace GARDAREN.MELVATOR.EJViewer
             if (ValidateSearchParams(activeSearchType))
             {
                 this.buttonTimeWeek.Checked = true;
-                this.tillDate = DateTime.Today.AddDays(true ? 1 : 0);
+                this.tillDate = DateTime.Today.AddDays(1);
                 this.fromDate = DateTime.Today.AddDays(-7);
 
                 // The week range is [today-7, tomorrow), so it covers 8 calendar days including
@@ -660,7 +658,7 @@ namespace GARDAREN.MELVATOR.EJViewer
             if (ValidateSearchParams(activeSearchType))
             {
                 this.buttonTimeMonth.Checked = true;
-                this.tillDate = DateTime.Today.AddDays(true ? 1 : 0);
+                this.tillDate = DateTime.Today.AddDays(1);
                 this.fromDate = DateTime.Today.AddMonths(-1);
 
                 SearchFunc(activeSearchType, textBoxSearchText.Text.Trim());
@@ -675,7 +673,7 @@ namespace GARDAREN.MELVATOR.EJViewer
                 this.buttonTimeToday.Checked = true;
 
                 oneDayDate = oneDayDate.AddDays(1);
-                this.tillDate = oneDayDate.AddDays(true ? 1 : 0);
+                this.tillDate = oneDayDate.AddDays(1);
                 this.fromDate = oneDayDate;
 
                 SearchFunc(activeSearchType, textBoxSearchText.Text.Trim());
@@ -690,7 +688,7 @@ namespace GARDAREN.MELVATOR.EJViewer
                 this.buttonTimeToday.Checked = true;
 
                 oneDayDate = oneDayDate.AddDays(-1);
-                this.tillDate = oneDayDate.AddDays(true ? 1 : 0);
+                this.tillDate = oneDayDate.AddDays(1);
                 this.fromDate = oneDayDate;
 
                 ShowOneSelectedDay();
@@ -791,27 +789,27 @@ namespace GARDAREN.MELVATOR.EJViewer
         private bool ValidateSearchParams(SearchType searchType)
         {
             var searchText = textBoxSearchText.Text.Trim();
-            bool f;
+            bool valueValid;
             long number;
 
             switch (searchType)
             {
                 case SearchType.Text:
-                    f = !string.IsNullOrEmpty(searchText);
+                    valueValid = !string.IsNullOrEmpty(searchText);
                     break;
                 case SearchType.Number:
-                    f = !string.IsNullOrEmpty(searchText) && long.TryParse(searchText, out number);
+                    valueValid = !string.IsNullOrEmpty(searchText) && long.TryParse(searchText, out number);
                     break;
                 case SearchType.Receipts:
-                    f = true;
+                    valueValid = true;
                     break;
                 default:
-                    f = false;
+                    valueValid = false;
                     break;
             }
-            textBoxSearchText.BackColor = (f ? SystemColors.Window : Color.FromArgb(255, 192, 192));
+            textBoxSearchText.BackColor = (valueValid ? SystemColors.Window : Color.FromArgb(255, 192, 192));
 
-            return f;
+            return valueValid;
         }
 
         /// <summary>
@@ -883,12 +881,12 @@ namespace GARDAREN.MELVATOR.EJViewer
                 richTextBox.Font = new Font(richTextBox.Font.FontFamily, richTextBox.Font.Size);
 
                 // set to nice
-                DateTime tim = DateTime.Now;
+                DateTime startTime = DateTime.Now;
                 // Switching the scroll bars off and on forces the control to recompute the scroll
                 // range for the new text.
                 richTextBox.ScrollBars = RichTextBoxScrollBars.None; // just for update
                 richTextBox.ScrollBars = RichTextBoxScrollBars.Vertical;
-                Logger.Default.Debug("Scrollbar fix time: {0}", DateTime.Now - tim);
+                Logger.Default.Debug("Scrollbar fix time: {0}", DateTime.Now - startTime);
 
                 richTextBox.ScrollToCaret();  // just by default
 
@@ -927,17 +925,17 @@ namespace GARDAREN.MELVATOR.EJViewer
                 return 0;
             }
 
-            int flags = richTextBox.Find(text, startPos, Search.Options);
-            if (flags != -1)
+            int pos = richTextBox.Find(text, startPos, Search.Options);
+            if (pos != -1)
             {
-                richTextBox.Select(flags, text.Length);
+                richTextBox.Select(pos, text.Length);
                 richTextBox.SelectionBackColor = Color.Yellow;
                 // Each entry is {start, length}; these are sorted later and stepped through by
                 // Prev/Next.
-                SearchArray.Add(new int[] { flags, text.Length });
+                SearchArray.Add(new int[] { pos, text.Length });
                 labelFoundCount.Text = String.Format(Strings.StatusSearchingWithCount, SearchArray.Count);
             }
-            return flags;
+            return pos;
         }
 
         /// <summary>
@@ -960,7 +958,7 @@ namespace GARDAREN.MELVATOR.EJViewer
                 string text = (string)param;
                 int startPos = 0;
                 int textLength = text.Length;
-                int flags;
+                int pos;
                 do
                 {
                     // Each find runs on the UI thread because RichTextBox may only be touched
@@ -969,13 +967,13 @@ namespace GARDAREN.MELVATOR.EJViewer
                         BeginInvoke(new FindNextRichTextHandler(FindNextRichText),
                         text, startPos, Thread.CurrentThread);
                     asyncRes.AsyncWaitHandle.WaitOne();
-                    if ((flags = (int)EndInvoke(asyncRes)) != -1)
+                    if ((pos = (int)EndInvoke(asyncRes)) != -1)
                     {
                         // The next search starts after the match, so overlapping matches are not
                         // found. For "aa" in "aaa", only the match at 0 is found.
-                        startPos = flags + textLength;
+                        startPos = pos + textLength;
                     }
-                } while (flags != -1);
+                } while (pos != -1);
                 // Sorts the matches and selects the first, when anything was found.
                 this.BeginInvoke(new MethodInvoker(delegate()
                     {
@@ -1004,17 +1002,17 @@ namespace GARDAREN.MELVATOR.EJViewer
         /// </summary>
         private void ShowSearchResult(int prev, int next)
         {
-            int[] x = SearchArray[prev] as int[];
-            if (x != null)
+            int[] data = SearchArray[prev] as int[];
+            if (data != null)
             {
-                richTextBox.Select(x[0], x[1]);
+                richTextBox.Select(data[0], data[1]);
                 richTextBox.SelectionBackColor = Color.Yellow;
             }
 
-            x = SearchArray[next] as int[];
-            if (x != null)
+            data = SearchArray[next] as int[];
+            if (data != null)
             {
-                richTextBox.Select(x[0], x[1]);
+                richTextBox.Select(data[0], data[1]);
                 richTextBox.SelectionBackColor = Color.Magenta;
             }
 
@@ -1130,11 +1128,11 @@ namespace GARDAREN.MELVATOR.EJViewer
         {
             if (e.NewValue >= 0)
             {
-                int i = e.NewValue;
+                int position = e.NewValue;
                 // WM_VSCROLL with SB_THUMBPOSITION (4) in the low word and the position in the
                 // high word. For example, 3 gives 0x30004.
-                i = i << 16;
-                UInt32 scrollPosition = (4 | (uint)i);
+                position = position << 16;
+                UInt32 scrollPosition = (SB_THUMBPOSITION | (uint)position);
                 SendMessage(richTextBox.Handle, WM_VSCROLL, (IntPtr)scrollPosition, new IntPtr(0));
             }
         }
@@ -1212,14 +1210,14 @@ namespace GARDAREN.MELVATOR.EJViewer
             SCROLLINFO vert = new SCROLLINFO();
             vert.cbSize = Marshal.SizeOf(vert);
             vert.fMask = (int)ScrollInfoMask.SIF_ALL;
-            GetScrollInfo(handle, 1, ref vert);
+            GetScrollInfo(handle, SB_VERT, ref vert);
 
             // correct automatically
             if (vert.nMax - vert.nPage > 120)
             {
                 // nMax - nPage - 120; for example, nMax 1000 and nPage 200 give a position of 680.
                 vert.nPos = vert.nMax - vert.nPage - 120;
-                SetScrollInfo(handle, 1, ref vert, false);
+                SetScrollInfo(handle, SB_VERT, ref vert, false);
 
                 delta = 15;
                 autoScrollTimer.Start();
@@ -1234,15 +1232,15 @@ namespace GARDAREN.MELVATOR.EJViewer
         {
             if (drag != null)
             {
-                POINT _pt;
-                GetCursorPos(out _pt);
+                POINT mousePos;
+                GetCursorPos(out mousePos);
                 // The cursor is read directly, since no mouse event arrives on a timer tick.
-                Point pt = richTextBox.PointToClient(new Point(_pt.X, _pt.Y));
+                Point cursor = richTextBox.PointToClient(new Point(mousePos.X, mousePos.Y));
                 if (point != null)
                 {
-                    delta = point.Value.Y - pt.Y;
+                    delta = point.Value.Y - cursor.Y;
                 }
-                point = pt;
+                point = cursor;
             }
             else // AutoScroll or AutoScrollReceipt
             {
@@ -1274,7 +1272,7 @@ namespace GARDAREN.MELVATOR.EJViewer
             SCROLLINFO vert = new SCROLLINFO();
             vert.cbSize = Marshal.SizeOf(vert);
             vert.fMask = (int)ScrollInfoMask.SIF_ALL;
-            GetScrollInfo(handle, 1, ref vert);
+            GetScrollInfo(handle, SB_VERT, ref vert);
 
             // check if control not bigger than window
             if (vert.nMin == 0 && vert.nMax == 0)
@@ -1297,7 +1295,7 @@ namespace GARDAREN.MELVATOR.EJViewer
             else // scroll
             {
                 vert.nPos = vert.nPos + pixels;
-                SetScrollInfo(handle, 1, ref vert, true);
+                SetScrollInfo(handle, SB_VERT, ref vert, true);
             }
 
             // update scroll
