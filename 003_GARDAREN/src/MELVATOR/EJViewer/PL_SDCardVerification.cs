@@ -43,11 +43,11 @@ namespace GARDAREN.MELVATOR.EJViewer
 
         private static int ReadFilesNamesChecksum(string drive)
         {
-            int ret = 0;
+            int checksum = 0;
             var bytes = File.ReadAllBytes(Path.Combine(drive, FilesChecksumFileName));
             for (int i = bytes.Length - 1; i >= 0; i--)
-                ret = ret * 256 + bytes[i];
-            return ret;
+                checksum = checksum * 256 + bytes[i];
+            return checksum;
         }
 
         private static int GetFileNamesChecksum(string path)
@@ -79,20 +79,20 @@ namespace GARDAREN.MELVATOR.EJViewer
         }
 
         //Проверяет отдельный файл
-        private static bool VerifyFile(SdFileInfo path)
+        private static bool VerifyFile(SdFileInfo file)
         {
-            if (path.fileName == "Label.tmp")
+            if (file.fileName == "Label.tmp")
                 return true;
-            if (path.fileName.ToLower().EndsWith(".idx"))
+            if (file.fileName.ToLower().EndsWith(".idx"))
                 return true;
-            return VerifyFileHash(path);
+            return VerifyFileHash(file);
         }
         /// <summary>
         /// Считает хеш файла и сравнивает его с контрольными суммами в конце файла
         /// </summary>
-        private static bool VerifyFileHash(SdFileInfo path)
+        private static bool VerifyFileHash(SdFileInfo file)
         {
-            var data = File.ReadAllBytes(path.filePath);
+            var data = File.ReadAllBytes(file.filePath);
             // A file with fewer than six line ends cannot hold its text and the checksum lines.
             if (Array.FindAll(data, b => b == (byte)'\n').Length < 6)
                 return false;
@@ -100,7 +100,7 @@ namespace GARDAREN.MELVATOR.EJViewer
             hash.ComputeHash(ParseBytesForVerify(data));
             var hashForward = BitConverter.ToString(hash.Hash).Replace("-", "");
             var hashBackward = BitConverter.ToString(Invert(hash.Hash)).Replace("-", "");
-            var contents = File.ReadAllLines(path.filePath);
+            var contents = File.ReadAllLines(file.filePath);
             var checkSumForward = (contents[contents.Length - 5] + contents[contents.Length - 4])
                 .Replace("-", "").Replace(" ", "");
             var checkSumBackward = (contents[contents.Length - 3] + contents[contents.Length - 2])
@@ -119,14 +119,14 @@ namespace GARDAREN.MELVATOR.EJViewer
         /// <summary>
         /// Удаляет последние 5 строк файла
         /// </summary>
-        private static byte[] ParseBytesForVerify(byte[] b)
+        private static byte[] ParseBytesForVerify(byte[] data)
         {
             var length = 0;
             var bytes = new List<byte>();
             var eols = new ArrayList();
-            for (int i = 0; i < b.Length; i++)
+            for (int i = 0; i < data.Length; i++)
             {
-                switch (b[i])
+                switch (data[i])
                 {
                     case (byte)'\r':
                     case (byte)0xFE:
@@ -136,11 +136,11 @@ namespace GARDAREN.MELVATOR.EJViewer
                         eols.Add(length);
                         continue;
                 }
-                bytes.Add(b[i]);
+                bytes.Add(data[i]);
                 length++;
             }
-            var curLength = (int)eols[eols.Count - 6];
-            bytes.RemoveRange(curLength, bytes.Count - curLength);
+            var textLength = (int)eols[eols.Count - 6];
+            bytes.RemoveRange(textLength, bytes.Count - textLength);
             return bytes.ToArray();
         }
     }

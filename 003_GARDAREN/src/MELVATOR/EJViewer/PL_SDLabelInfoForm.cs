@@ -53,9 +53,9 @@ namespace GARDAREN.MELVATOR.EJViewer
             SdCardReceiptsIndexFile.DataObject row = sdCardReceipts.Data[i];
 
             // Card number is padded to three digits, so number "12" and card 7 give "12007".
-            var mySD = $"{fisMemId.FisMemIdNum}{row.SdCardNo:000}";
-            var mainNode = new TreeNode(mySD);
-            mainNode.Nodes.Add(SDlabelLabel.Text + " " + mySD);
+            var sdLabel = $"{fisMemId.FisMemIdNum}{row.SdCardNo:000}";
+            var mainNode = new TreeNode(sdLabel);
+            mainNode.Nodes.Add(SDlabelLabel.Text + " " + sdLabel);
             mainNode.Nodes.Add(sdNumberLabel.Text + " " + row.SdCardNo);
             // A close time of DateTime.MinValue marks a card still open.
             mainNode.Nodes.Add(sdStatusLabel.Text + " " + (row.SDcloseDateTime == DateTime.MinValue ? Strings.Open: Strings.Closed));

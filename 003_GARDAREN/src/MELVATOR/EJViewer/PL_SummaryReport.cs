@@ -260,10 +260,10 @@ namespace GARDAREN.MELVATOR.EJViewer
                 fileContentRaw = fileContentRaw.Substring(index + 4);
                 string[] fileContentRows = fileContentRaw.Replace("\r", "").Split('\n');
                 this.receiptWidth = fileContentRows[0].Length + 4;
-                string txt = fileContentRows[0].Trim();
-                if (txt != "")
+                string nip = fileContentRows[0].Trim();
+                if (nip != "")
                 {
-                    Print(true, "NIP " + txt);
+                    Print(true, "NIP " + nip);
                     return true;
                 }
             }
@@ -281,14 +281,14 @@ namespace GARDAREN.MELVATOR.EJViewer
             string fileContentRaw = Tools.ReadTextFromFile(path, out goodRows);
 
             int index = fileContentRaw.IndexOf("RAPORT FISKALNY DOBOWY");
-            bool foundNarasta = false;
-            bool foundZaokraglenia = false;
+            bool inTotals = false;
+            bool inNarasta = false;
             int footerRow = 0;
             if (index > 0)
             {
                 Print(new string('^', receiptWidth));
                 
-                bool bloc1 = false; string receiptContent = "";
+                bool skipToLogo = false; string receiptContent = "";
                 // 22 is the length of "RAPORT FISKALNY DOBOWY", so parsing starts just after the
                 // title.
                 fileContentRaw = fileContentRaw.Substring(index + 22);
@@ -297,15 +297,15 @@ namespace GARDAREN.MELVATOR.EJViewer
                 {
                     if (row.Trim().StartsWith(Configuration.FiscalLogo))
                     {
-                        string[] ar = row.Trim().Split(' ');
-                        fiscal = ar[ar.Length - 1];
-                        bloc1 = false;
+                        string[] words = row.Trim().Split(' ');
+                        fiscal = words[words.Length - 1];
+                        skipToLogo = false;
                         // The fiscal logo line marks the footer. It keeps the last word as the
                         // register id, and the third non-logo row after it flushes the collected
                         // text and ends the file.
                         footerRow = 1;
                     }
-                    else if (bloc1 == false)
+                    else if (skipToLogo == false)
                     {
                         if (row.StartsWith("^"))
                         {
@@ -313,18 +313,18 @@ namespace GARDAREN.MELVATOR.EJViewer
                             // already been collected, so later totals rows are counted again.
                             if (accumulator.Count > 0)
                             {
-                                foundZaokraglenia = false;
+                                inNarasta = false;
                             }
                             continue;
                         }
                         // Rows from a NARASTA line up to the next separator are not summed.
                         if (row.Contains("       NARASTA"))
                         {
-                            foundZaokraglenia = true;
+                            inNarasta = true;
                         }
                         else if (row.Contains("POZYCJI"))
                         {
-                            bloc1 = true;
+                            skipToLogo = true;
                             continue;
                         }
                         else if (row.Contains("WALUTA"))
@@ -345,25 +345,25 @@ namespace GARDAREN.MELVATOR.EJViewer
                             break;
                         }
                         // A blank or one-word row holds no label and value, and is not summed.
-                        else if (!foundZaokraglenia && row.Trim().Contains(" ") && (row.StartsWith("SP.") || row.StartsWith("KW.") || row.StartsWith("SUMA") || foundNarasta))
+                        else if (!inNarasta && row.Trim().Contains(" ") && (row.StartsWith("SP.") || row.StartsWith("KW.") || row.StartsWith("SUMA") || inTotals))
                         {
-                            foundNarasta = true;
+                            inTotals = true;
                             string[] columns = row.Split(' ');
                             string lastElement = columns[columns.Length - 1];
                             // Label is the row without its last word. When the word before the
                             // value is a currency code, the label becomes the first word plus that
                             // code, for example "SUMA PLN", which PrintBlock("SUMA") later splits
                             // into two parts.
-                            string sp = row.Substring(0, row.Length - columns[columns.Length - 1].Length).Trim();
+                            string label = row.Substring(0, row.Length - columns[columns.Length - 1].Length).Trim();
                             if (lastElement != "PLN" && lastElement != "EUR")
                             {
                                 if (columns[columns.Length - 2] == "PLN" || columns[columns.Length - 2] == "EUR")
                                 {
-                                    sp = columns[0] + " " + columns[columns.Length - 2];
+                                    label = columns[0] + " " + columns[columns.Length - 2];
                                 }
-                                if (!accumulator.ContainsKey(sp))
+                                if (!accumulator.ContainsKey(label))
                                 {
-                                    accumulator.Add(sp, "");
+                                    accumulator.Add(label, "");
                                 }
                                 if (lastElement.Contains("."))
                                 {
@@ -372,28 +372,28 @@ namespace GARDAREN.MELVATOR.EJViewer
                                     // decimal separator, whatever the current culture. A failed
                                     // parse adds 0.
                                     float.TryParse(columns[columns.Length - 1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result);
-                                    if (!((accumulator[sp] is String)))
+                                    if (!((accumulator[label] is String)))
                                     {
                                         // A label whose first value was a float and a later value
                                         // without a dot (or the reverse) makes this cast throw.
-                                        result += (float)accumulator[sp];
+                                        result += (float)accumulator[label];
                                     }
-                                    accumulator[sp] = result;
+                                    accumulator[label] = result;
                                 }
                                 else
                                 {
                                     int result;
                                     int.TryParse(columns[columns.Length - 1], out result);
-                                    if (!((accumulator[sp] is String)))
+                                    if (!((accumulator[label] is String)))
                                     {
-                                        result += (int)accumulator[sp];
+                                        result += (int)accumulator[label];
                                     }
-                                    accumulator[sp] = result;
+                                    accumulator[label] = result;
                                 }
                             }
                             else
                             {
-                                foundNarasta = false;
+                                inTotals = false;
                             }
                         }
                         if (row.Trim() != "")
@@ -447,14 +447,14 @@ namespace GARDAREN.MELVATOR.EJViewer
             }
         }
 
-        private void PrintBlock(string sp)
+        private void PrintBlock(string prefix)
         {
             List<string> removeKeys = new List<string>();
             foreach (DictionaryEntry kvp in accumulator)
             {
                 // StartsWith is ordinal-sensitive only by culture here. "SP." also matches any
                 // label beginning with it, and the empty prefix matches every label.
-                if (sp == "" || kvp.Key.ToString().StartsWith(sp))
+                if (prefix == "" || kvp.Key.ToString().StartsWith(prefix))
                 {
                     string text = "";
                     if (kvp.Value is float)
@@ -466,11 +466,11 @@ namespace GARDAREN.MELVATOR.EJViewer
                         text = kvp.Value.ToString();
                     }
                     // SUMA labels are split into word and currency, and the currency is moved next
-                    // to the amount. A SUMA label with no space makes strArrays[1] throw.
-                    if (sp == "SUMA")
+                    // to the amount. A SUMA label with no space makes labelParts[1] throw.
+                    if (prefix == "SUMA")
                     {
-                        string[] strArrays = kvp.Key.ToString().Split(' ');
-                        Print(strArrays[0], strArrays[1] + ' ' + text);
+                        string[] labelParts = kvp.Key.ToString().Split(' ');
+                        Print(labelParts[0], labelParts[1] + ' ' + text);
                     }
                     else
                     {

@@ -125,14 +125,14 @@ namespace GARDAREN.MELVATOR.EJViewer
                 string printedHash;
                 // Hashes the text lines joined without line breaks, with the fiscal logo replaced
                 // before encoding.
-                byte[] textBox1Bytes = FixBytes(ParseTextBox(out printedHash));
+                byte[] textBytes = FixBytes(ParseTextBox(out printedHash));
                 
                 //to debug
-                File.WriteAllBytes(Path.Combine(Logger.ApplicationDataDir, "tmp.txt"), textBox1Bytes);
+                File.WriteAllBytes(Path.Combine(Logger.ApplicationDataDir, "tmp.txt"), textBytes);
 
 
                 SHA1Managed sha1 = new SHA1Managed();
-                sha1.ComputeHash(textBox1Bytes);
+                sha1.ComputeHash(textBytes);
 
                 string computedSha1 = BitConverter.ToString(sha1.Hash).Replace("-", "");
                 // The entered hash is compared as uppercase hex with no dashes or spaces, and it
@@ -235,34 +235,34 @@ namespace GARDAREN.MELVATOR.EJViewer
 
             // Group 2 of the configured pattern gives the receipt number. The last matching line
             // wins, and a failed parse leaves 0.
-            Regex r = new Regex(Configuration.SearchRegExReceiptPattern, RegexOptions.CultureInvariant );
-            foreach (string txt in this.textBox1.Lines)
+            Regex receiptRegex = new Regex(Configuration.SearchRegExReceiptPattern, RegexOptions.CultureInvariant );
+            foreach (string line in this.textBox1.Lines)
             {
-                Match m = r.Match(txt);
-                if (m.Success)
+                Match match = receiptRegex.Match(line);
+                if (match.Success)
                 {
-                    int.TryParse(m.Groups[2].ToString(),out receiptNumber);
+                    int.TryParse(match.Groups[2].ToString(),out receiptNumber);
                 }
 
                 string logo = String.Format("  {0} ",Configuration.FiscalLogo);
-                if (txt.Contains(logo))
+                if (line.Contains(logo))
                 {
-                    int index = txt.IndexOf(logo);
-                    string[] rez = txt.Substring(index+logo.Length).Trim().Split(' ');
+                    int index = line.IndexOf(logo);
+                    string[] ids = line.Substring(index+logo.Length).Trim().Split(' ');
                     // Register ids are taken only when exactly two words follow the logo.
-                    if (rez.Length == 2)
+                    if (ids.Length == 2)
                     {
-                        fisRegId = rez[0];
-                        fisSerId = rez[1];
+                        fisRegId = ids[0];
+                        fisSerId = ids[1];
                     }
                 }
 
 
                 // Replaces the logo with the marker "_'_", which FixBytes turns into bytes 129 130
                 // 131 once the text is encoded.
-                string newLogo = txt.Replace(logo, String.Format("  {0}{1}{2} ", (char)95, '\'', (char)95));
+                string markedLine = line.Replace(logo, String.Format("  {0}{1}{2} ", (char)95, '\'', (char)95));
 
-                result += newLogo;
+                result += markedLine;
 
             }
             
