@@ -76,12 +76,12 @@ namespace GARDAREN.MELVATOR.EJViewer
 			}
 		}
 
-		private static void ExecuteFiscal(DataObject objects)
+		private static void ExecuteFiscal(DataObject dataObject)
 		{
 			string tempFile = System.IO.Path.GetTempFileName();
 			try
 			{
-				DataObject.WriteToFile(tempFile, objects);
+				DataObject.WriteToFile(tempFile, dataObject);
 				ReturnCode ret = Driver.ExecuteFiscal(tempFile);
 				Logger.Default.LogFileContent(tempFile, true, System.Text.Encoding.Default);
 				Driver.CheckSdrvReturnCode(errorMsg, ret);

@@ -95,12 +95,12 @@ namespace GARDAREN.MELVATOR.EJViewer
                             {
                                 // OK searches the sections again, Cancel gives up with false, and
                                 // any other result shows the form again.
-                                DialogResult qwe;
+                                DialogResult result;
                                 using (ConfigForm configForm = new ConfigForm())
-                                    qwe = configForm.ShowDialog();
-                                if (qwe == DialogResult.OK)
+                                    result = configForm.ShowDialog();
+                                if (result == DialogResult.OK)
                                     continue;
-                                else if (qwe == DialogResult.Cancel)
+                                else if (result == DialogResult.Cancel)
                                     break;
                             }
                             else

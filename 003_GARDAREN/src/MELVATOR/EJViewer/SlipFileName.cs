@@ -16,18 +16,18 @@ namespace GARDAREN.MELVATOR.EJViewer
       {
          if (System.IO.Path.GetExtension(file).ToLower() == ".txt")
          {
-            string withoutExt = System.IO.Path.GetFileName(file);
+            string fileName = System.IO.Path.GetFileName(file);
 
             int year, month, day, hour, minute, second;
             // Characters 4 to 17 of the file name are read as yyyyMMddHHmmss, with the name
             // including its extension; a shorter name is rejected.
-            if (withoutExt.Length >= 18 &&
-                Int32.TryParse(withoutExt.Substring(4, 4), out year) &&
-                Int32.TryParse(withoutExt.Substring(8, 2), out month) &&
-                Int32.TryParse(withoutExt.Substring(10, 2), out day) &&
-                Int32.TryParse(withoutExt.Substring(12, 2), out hour) &&
-                Int32.TryParse(withoutExt.Substring(14, 2), out minute) &&
-                Int32.TryParse(withoutExt.Substring(16, 2), out second)
+            if (fileName.Length >= 18 &&
+                Int32.TryParse(fileName.Substring(4, 4), out year) &&
+                Int32.TryParse(fileName.Substring(8, 2), out month) &&
+                Int32.TryParse(fileName.Substring(10, 2), out day) &&
+                Int32.TryParse(fileName.Substring(12, 2), out hour) &&
+                Int32.TryParse(fileName.Substring(14, 2), out minute) &&
+                Int32.TryParse(fileName.Substring(16, 2), out second)
                 )
             {
                // The fields can all parse yet form no real time, such as month 13; the constructor

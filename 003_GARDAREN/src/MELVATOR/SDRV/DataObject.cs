@@ -37,7 +37,7 @@ namespace GARDAREN.MELVATOR.SDRV
 		/// </summary>
 		public static DataObject[] ReadFromFile(string filename, DataType dataType)
 		{
-			ArrayList a = new ArrayList();
+			ArrayList entries = new ArrayList();
 
 			using (StreamReader f = new StreamReader(filename))
 			{
@@ -46,11 +46,11 @@ namespace GARDAREN.MELVATOR.SDRV
 				{
 					if(line != "")
 					{
-						a.Add(Parse(line, dataType));
+						entries.Add(Parse(line, dataType));
 					}
 				}
 			}
-			return (DataObject[])a.ToArray(typeof(DataObject));
+			return (DataObject[])entries.ToArray(typeof(DataObject));
 		}
 
 		/// <summary>

@@ -86,7 +86,7 @@ namespace GARDAREN.MELVATOR.SDRV
 
             // The tool's exit code becomes the ReturnCode. A value the enum does not define still
             // passes through and is logged as a number.
-            var result = (int)GARDAREN.MELVATOR.EJViewer.Tools.ExecuteProcess(path, cmdLine);
+            var result = GARDAREN.MELVATOR.EJViewer.Tools.ExecuteProcess(path, cmdLine);
 
             Logger.Default.Debug("ExecutionStatus: [{0}] {1}", result, (ReturnCode)result);
 

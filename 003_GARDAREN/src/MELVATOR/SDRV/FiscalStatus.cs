@@ -41,7 +41,7 @@ namespace GARDAREN.MELVATOR.SDRV
 			record.SetInteger(4, this.FiscalModeStatus);
 			record.SetInteger(5, this.TransactionStatus);
 			record.SetInteger(6, this.CurrentOrLastReceiptNumber);
-			return record.ToString(7);
+			return record.ToString(FieldCount);
 		}
 
 		private const string ParseFormatError = "Line cannot be parsed to a FiscalStatus record: {0}";

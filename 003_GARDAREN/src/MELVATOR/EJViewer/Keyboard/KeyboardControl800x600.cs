@@ -16,7 +16,7 @@ namespace GARDAREN.MELVATOR.EJViewer.Keyboard
 		
 		public object CurrentControl;
 
-		private EventHandler eh;
+		private EventHandler returning;
 
 		private IKeyboardControl currentKeyboard;
 
@@ -108,12 +108,12 @@ namespace GARDAREN.MELVATOR.EJViewer.Keyboard
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				eh += value;
+				returning += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				eh -= value;
+				returning -= value;
 			}
 		}
 
@@ -213,14 +213,14 @@ namespace GARDAREN.MELVATOR.EJViewer.Keyboard
 
 		private void keyboardControl800x600_CloseCurrentPageButtonPressed(object sender, EventArgs e)
 		{
-			if (eh != null)
-				eh(this, EventArgs.Empty);
+			if (returning != null)
+				returning(this, EventArgs.Empty);
 		}
 
 		private void keyboardControl800x600_ReturnToPosButtonPressed(object sender, EventArgs e)
 		{
-			if (eh != null)
-				eh(this, EventArgs.Empty);
+			if (returning != null)
+				returning(this, EventArgs.Empty);
 		}
 
 		/// <summary>
